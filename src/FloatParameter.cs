@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "New Float Parameter", menuName = "CylaLin/Parameters/Float Parameter", order = 2)]
+public class FloatParameter : ScriptableObject
+{
+    public float value;
+}

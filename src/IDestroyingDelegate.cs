@@ -1,0 +1,4 @@
+public interface IDestroyingDelegate 
+{
+    Callback onDestroy { get; set; }
+}

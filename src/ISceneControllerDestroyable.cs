@@ -1,0 +1,4 @@
+public interface ISceneControllerDestroyable 
+{
+    void DestroyScene();
+}

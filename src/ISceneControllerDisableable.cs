@@ -1,0 +1,4 @@
+public interface ISceneControllerDisableable 
+{
+    void DisableSceneControl();
+}

@@ -1,0 +1,4 @@
+public interface ISceneControllerSaveable 
+{
+    void SaveSceneData();
+}

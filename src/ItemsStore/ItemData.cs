@@ -1,0 +1,8 @@
+namespace ItemsStore
+{
+    public abstract class ItemData
+    {
+        public abstract bool IsPurchased();
+        public abstract int GetPrice();
+    }
+}

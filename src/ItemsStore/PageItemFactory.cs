@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace ItemsStore
+{
+    public abstract class PageItemFactory : MonoBehaviour
+    {
+        public abstract PageItem CreatePageItem();
+    }
+}

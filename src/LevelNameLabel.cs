@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelNameLabel : MonoBehaviour
+{
+    public void OnFadedOut()
+    {
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public abstract class ReinitializableObject : MonoBehaviour {
+	
+	public abstract void Reinitialize();
+	
+}
