@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-public delegate void CupProgressbarDelegate();
-
 public class DebriefingArcadeCupProgressbar : MonoBehaviour
 {
     public Animator animatorComponent;

@@ -116,7 +116,7 @@ public class NavigationPopup :
             {
                 OpenPassableLevelsStore();
             }
-            else if (GameModeMessage.instance.currentGameMode == GameMode.Arcade)
+            else if (GameModeMessage.instance.currentGameMode == GameMode.Endless)
             {
                 TransitionController.Instance.SwitchScene(Scenes.ArcadeLevelsStore);
             }

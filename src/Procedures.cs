@@ -536,6 +536,7 @@ public class Procedures : MonoBehaviour {
 
 	public void Level_Start_Endless(){
 		GameplayData.instance.ResetValues();
+		ActivateCharacter();
 		
 	}
 

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+// The ads service is not there on this build: nothing is loaded and no-ads is never purchased.
+public class AdsManager : MonoBehaviour
+{
+    public static AdsManager instance;
+
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+        }
+    }
+
+    public bool IsNoAdsPurchased()
+    {
+        return false;
+    }
+
+    public bool IsRewardedVideoLoaded()
+    {
+        return false;
+    }
+}

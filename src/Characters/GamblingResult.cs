@@ -1,0 +1,7 @@
+using UnityEngine.Events;
+
+namespace Characters
+{
+    [System.Serializable]
+    public class GamblingResult : UnityEvent<CommonResultType, UniqueCharacter> {}
+}

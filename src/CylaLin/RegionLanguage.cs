@@ -1,0 +1,4 @@
+namespace CylaLin
+{
+    public enum RegionLanguage { English, Russian, French, Spain, German, EasyChinese, ChineseTraditional, Japanese, Korean, Portugeese }
+}

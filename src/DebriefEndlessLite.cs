@@ -1,0 +1,9 @@
+public class DebriefEndlessLite : DebriefLite
+{
+    public static DebriefEndlessLite instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}

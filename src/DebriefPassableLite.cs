@@ -1,0 +1,9 @@
+public class DebriefPassableLite : DebriefLite
+{
+    public static DebriefPassableLite instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class LevelSummary
+{
+    public string sceneName;
+    public string filename;
+}

@@ -1,0 +1,6 @@
+[System.Serializable]
+public struct RangedFloat
+{
+    public float minValue;
+    public float maxValue;
+}

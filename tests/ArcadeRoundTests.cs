@@ -1,0 +1,89 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class ArcadeRoundTests : Game
+    {
+        static int Score => GameplayData.instance.GetScore();
+        static string Label(string name) => GameObject.Find(name).GetComponentsInChildren<UnityEngine.UI.Text>()[0].text;
+
+        [Fact]
+        public void RoundIsPlayedLostAndItsBestComesBack()
+        {
+            Assert.Equal(MonoEnumState.First, MonoInitializator.instance.statement);
+            Assert.NotNull(GameObject.Find("Game Title(Clone)"));
+
+            Run("collide Ground", "tap", "wait 0.5", "tap", "wait 0.5");
+            Assert.Equal(2, Score);
+            Assert.Equal("2", Label("Scores UI(Clone)"));
+
+            Run("trigger Coin 1");
+            Assert.Equal("1", Label("Coins UI(Clone)"));
+
+            Run("collide Saw", "wait 6");
+            Assert.False(GameplayData.instance.isHeroAlive);
+            Assert.Equal("2", EndlessLevelSerializableData.Load(LevelSummaryMessage.instance.summary.filename).highscore);
+            Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
+            Run("tap");
+            Assert.Equal(2, Score);
+
+            Start();
+            Assert.Equal("1", Label("Coins UI(Clone)"));
+            Assert.Equal("2", Label("Title Highscore(Clone)"));
+            Run("collide Ground", "tap", "collide Saw", "wait 3");
+            Assert.Equal("1", Label("Scores Summary(Clone)"));
+            Assert.Null(GameObject.Find("Debrief Highscore(Clone)"));
+            Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
+
+            Run("send Procedures Restart_Level", "wait 0.1");
+            Assert.Equal(MonoEnumState.Next, MonoInitializator.instance.statement);
+            Run("collide Ground", "tap");
+            Assert.Equal(1, Score);
+        }
+
+        [Fact]
+        public void ScoreAboveTheTapsCountsNothing()
+        {
+            Run("collide Ground", "tap");
+            Procedures.instance.AddScore(5);
+            Run("collide Saw", "wait 3");
+            Assert.Equal(0, Find<ArcadeLoseScenario>().lastRoundScore.value);
+            Assert.Equal("0", EndlessLevelSerializableData.Load(LevelSummaryMessage.instance.summary.filename).highscore);
+        }
+
+        [Fact]
+        public void SlowMotionComesOnlyTwentySecondsAfterTheLastOne()
+        {
+            Procedures.instance.WarpTime(0.3f);
+            Run("wait 0.3");
+            Assert.Equal(0.2f, Time.timeScale);
+            Run("wait 2");
+            Assert.Equal(1f, Time.timeScale);
+
+            Procedures.instance.WarpTime(0.3f);
+            Run("wait 0.3");
+            Assert.Equal(1f, Time.timeScale);
+
+            Run("wait 20");
+            Procedures.instance.WarpTime(0.3f);
+            Run("wait 0.3");
+            Assert.Equal(0.2f, Time.timeScale);
+        }
+
+        [Fact]
+        public void JumpAskedTooSoonWaitsAFifthOfASecond()
+        {
+            Run("collide Ground", "tap", "tap");
+            Assert.Equal(1, Score);
+            Run("wait 0.2");
+            Assert.Equal(2, Score);
+
+            Run("leave Ground", "wait 0.5", "tap", "wait 0.3", "collide Ground", "wait 0.1");
+            Assert.Equal(2, Score);
+
+            Run("leave Ground", "tap", "collide Ground", "wait 0.2");
+            Assert.Equal(3, Score);
+        }
+    }
+}
