@@ -61,5 +61,9 @@ public class ServicesManager : MonoBehaviour
         {
             GameService.instance.PostScores(LEADERBOARD_ID, _score);
         }
+        else
+        {
+            Debug.Log("ServicesManager: not connected, highscore " + _score + " not posted");
+        }
     }
 }

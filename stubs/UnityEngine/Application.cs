@@ -33,9 +33,10 @@ namespace UnityEngine
 
         const string DefaultIdentifier = "com.company.product";
 
+        // the host sets its own; this one is shared by the runs that don't
         static string DefaultDataPath()
         {
-            string path = Path.Combine(Path.GetTempPath(), "unity-standin-" + System.Environment.ProcessId);
+            string path = Path.Combine(Path.GetTempPath(), "unity-standin");
             Directory.CreateDirectory(path);
             return path;
         }
