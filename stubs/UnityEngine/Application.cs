@@ -52,7 +52,6 @@ namespace UnityEngine
         // the scenes' indices are their Player.RegisterScene order
         public static void LoadLevel(int index) => Engine.RequestLoad(index);
         public static int loadedLevel => Engine.CurrentSceneIndex;
-        public static string loadedLevelName => Engine.currentScene;
 
         internal static void Reset()
         {

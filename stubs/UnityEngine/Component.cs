@@ -94,8 +94,6 @@ namespace UnityEngine
         public Vector3 lossyScale => parentT is null ? ls : Vector3.Mul(parentT.lossyScale, ls);
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
 
         public void SetParent(Transform p) => SetParent(p, true);
 

@@ -32,20 +32,15 @@ namespace UnityEngine
         static Touch[] touchList = new Touch[0];
         static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
         static readonly HashSet<int> buttonsHeld = new HashSet<int>();
         static readonly HashSet<int> buttonsDown = new HashSet<int>();
         static readonly HashSet<int> buttonsUp = new HashSet<int>();
 
         public static Touch[] touches => (Touch[])touchList.Clone();
-        public static int touchCount => touchList.Length;
-        public static Touch GetTouch(int index) => touchList[index];
 
         public static bool GetKey(KeyCode key) => keysHeld.Contains(key);
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key);
 
-        public static bool GetMouseButton(int button) => buttonsHeld.Contains(button);
         public static bool GetMouseButtonDown(int button) => buttonsDown.Contains(button);
         public static bool GetMouseButtonUp(int button) => buttonsUp.Contains(button);
         public static Vector3 mousePosition { get; private set; }
@@ -62,7 +57,7 @@ namespace UnityEngine
 
         public static void ReleaseKey(KeyCode key)
         {
-            if (keysHeld.Remove(key)) keysUp.Add(key);
+            keysHeld.Remove(key);
         }
 
         // down: the button goes down (held until set up); up: it is released
@@ -78,7 +73,6 @@ namespace UnityEngine
         {
             touchList = new Touch[0];
             keysDown.Clear();
-            keysUp.Clear();
             buttonsDown.Clear();
             buttonsUp.Clear();
         }

@@ -8,14 +8,12 @@ namespace UnityEngine
 
         public static float time => (float)now;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup => (float)realNow;
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
 
         internal static void Advance(float seconds)
         {
-            unscaledDeltaTime = seconds;
             realNow += seconds;
             deltaTime = seconds * timeScale;
             now += deltaTime;
@@ -26,7 +24,6 @@ namespace UnityEngine
             now = 0;
             realNow = 0;
             deltaTime = 0;
-            unscaledDeltaTime = 0;
             timeScale = 1f;
             fixedDeltaTime = 0.02f;
         }
