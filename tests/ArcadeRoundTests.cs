@@ -85,5 +85,28 @@ namespace Tests
             Run("leave Ground", "tap", "collide Ground", "wait 0.2");
             Assert.Equal(3, Score);
         }
+    
+
+        [Fact]
+        public void TitleGoesAwayAfterTheFirstJumpsHideAnimation()
+        {
+            Run("collide Ground", "tap");
+            Assert.NotNull(GameObject.Find("Game Title(Clone)"));
+            Run("wait 0.6");
+            Assert.Null(GameObject.Find("Game Title(Clone)"));
+        }
+
+        [Fact]
+        public void EscapeClosesTheNavigationMenuAfterItsAnimation()
+        {
+            Run("collide Ground", "tap", "collide Saw", "wait 6");
+            Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
+            Assert.Null(GameObject.Find("Mobile User Control"));
+            Run("key Escape");
+            Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
+            Run("wait 0.5");
+            Assert.Null(GameObject.Find("Navigation Menu(Clone)"));
+            Assert.NotNull(GameObject.Find("Mobile User Control"));
+        }
     }
 }

@@ -165,6 +165,7 @@ namespace Host
 
             var navigation = Prefab<NavigationPopup>("Navigation Menu");
             navigation.animatorComponent = navigation.gameObject.AddComponent<Animator>();
+            navigation.animatorComponent.triggers["close"] = Clip("Navigation Close", (0.3f, "OnPopdown"));
             navigation.settingsCanvasRibbon = Prefab("Settings Ribbon");
             modules.arcadeNavMenu = navigation.gameObject;
 
@@ -173,6 +174,8 @@ namespace Host
             coinsForVideo.onRewarded = Asset<GameEvent>("On Coins For Video Rewarded");
             coinsForVideo.onCoinsChanged = Asset<GameEvent>("On Coins Changed");
             coinsForVideo.onClosed = Asset<GameEvent>("On Coins For Video Closed");
+            coinsForVideo.gameObject.AddComponent<Animator>().entry =
+                Clip("Coins For Video", (0.5f, "OnFadedIn"), (1.5f, "OnRewarded"), (2.5f, "OnFadedOut"));
             modules.coinsForVideoPopup = coinsForVideo.gameObject;
 
             modules.collectingChallengePopup = Prefab<CollectingChallengePopup>("Collecting Challenge Popup");
@@ -266,6 +269,7 @@ namespace Host
             var gameTitle = title.AddComponent<GameTitle>();
             gameTitle.parent = title;
             gameTitle.animatorComponent = title.AddComponent<Animator>();
+            gameTitle.animatorComponent.triggers["hide"] = Clip("Title Hide", (0.5f, "OnHide"));
             instantiator.gameTitleObject = title;
 
             instantiator.transitionController = Prefab<TransitionController>("Transition Controller").gameObject;
@@ -318,6 +322,7 @@ namespace Host
             instantiator.HudCanvas = hud.gameObject;
 
             instantiator.characterSlowdownCircle = Prefab<CharacterSlowdownAnimation>("Slowdown Circle").gameObject;
+            instantiator.characterSlowdownCircle.AddComponent<Animator>().entry = Clip("Slowdown Circle", (0.5f, "OnAnimationFinished"));
             instantiator.gameplayMenuButton = Prefab<GameplayMenuButton>("Menu Button").gameObject;
             instantiator.everydayCollectingChallenge = Prefab<CollectingChallenge>("Everyday Challenge").gameObject;
             return instantiator.gameObject;

@@ -35,6 +35,14 @@ namespace Host
             return label;
         }
 
+        // a clip that calls the animated object's methods at its times
+        public static AnimationClip Clip(string name, params (float time, string method)[] events)
+        {
+            var clip = new AnimationClip { name = name };
+            foreach (var (time, method) in events) clip.AddEvent(new AnimationEvent { time = time, functionName = method });
+            return clip;
+        }
+
         // each public field of that component type left empty gets a child object holding one, named as the field
         public static void Children<T>(Component owner) where T : Component
         {

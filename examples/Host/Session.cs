@@ -77,6 +77,7 @@ namespace Host
         void Touch(Vector2 point)
         {
             TouchFrame(point, TouchPhase.Began);
+            TouchFrame(point, TouchPhase.Stationary);
             TouchFrame(point, TouchPhase.Ended);
             Print("touched " + point.x + " " + point.y);
         }

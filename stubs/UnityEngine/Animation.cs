@@ -1,17 +1,52 @@
-// Stand-in for the Unity engine: Animator, Animation and ParticleSystem. Nothing is animated or emitted; the calls are logged.
+// Stand-in for the Unity engine: Animator, Animation, their clips with events, and ParticleSystem. Nothing is
+// drawn: a clip that is played sends its events to the animated object when their time has passed; emits are logged.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Animator : Behaviour
+    // a call to the animated object's scripts at a time of its clip
+    public class AnimationEvent
     {
-        public void SetTrigger(string name) => Debug.Log("Animator " + gameObject.name + ": trigger " + name);
+        public float time;
+        public string functionName;
+        public string stringParameter;   // handed to a method that takes one
     }
 
     public class AnimationClip : Object
     {
         public float length { get; set; }   // seconds; set by the host
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+
+        public void AddEvent(AnimationEvent evt)
+        {
+            var list = new List<AnimationEvent>(events) { evt };
+            events = list.ToArray();
+            length = Math.Max(length, evt.time);
+        }
+    }
+
+    // The host's part of an animator controller: the clip of the entry state, played each time the object comes
+    // to life, and the clip that each trigger plays.
+    public class Animator : Behaviour
+    {
+        public AnimationClip entry;
+        public Dictionary<string, AnimationClip> triggers = new Dictionary<string, AnimationClip>();
+
+        public void SetTrigger(string name)
+        {
+            Debug.Log("Animator " + gameObject.name + ": trigger " + name);
+            if (triggers.TryGetValue(name, out var clip)) Engine.PlayClip(this, clip);
+        }
+
+        [NonSerialized] internal bool entered;
+
+        internal void Enter()
+        {
+            if (entered) return;
+            entered = true;
+            if (entry != null) Engine.PlayClip(this, entry);
+        }
     }
 
     // isPlaying stays true for the played clip's length (0 when the clip was not added).
@@ -32,11 +67,17 @@ namespace UnityEngine
         {
             Debug.Log("Animation " + gameObject.name + ": play " + animation);
             int i = clipNames.LastIndexOf(animation);
+            var clip = i >= 0 ? clips[i] : null;
             playing = animation;
-            playEnd = Time.now + (i >= 0 && clips[i] != null ? clips[i].length : 0f);
+            playEnd = Time.now + (clip != null ? clip.length : 0f);
+            Engine.PlayClip(this, clip);
         }
 
-        public void Stop() => playing = null;
+        public void Stop()
+        {
+            playing = null;
+            Engine.PlayClip(this, null);
+        }
 
         public bool isPlaying => playing != null && Time.now < playEnd;
     }

@@ -66,6 +66,7 @@ namespace UnityEngine
             Time.deltaTime = delta;
             CallAll("Update");
             RunCoroutines();
+            RunAnimationEvents();
             CallAll("LateUpdate");
             EndOfFrame();
             Input.EndFrame();
@@ -216,6 +217,7 @@ namespace UnityEngine
             {
                 if (!go.Live) return;
                 if (c is MonoBehaviour mb && !mb.destroyed) WakeComponent(mb);
+                else if (c is Animator animator && CanAwake(go)) animator.Enter();
             }
         }
 
@@ -230,8 +232,12 @@ namespace UnityEngine
         // go has just stopped being live: OnDisable, and its coroutines end
         internal static void Deactivate(GameObject go)
         {
+            animationEvents.RemoveAll(p => ReferenceEquals(p.player.go, go));
             foreach (var c in go.components.ToArray())
+            {
                 if (c is MonoBehaviour mb && !mb.destroyed) Disable(mb);
+                else if (c is Animator animator) animator.entered = false;
+            }
             foreach (var child in go._transform.children.ToArray())
                 if (child.go.active) Deactivate(child.go);
         }
@@ -411,6 +417,40 @@ namespace UnityEngine
                 if (ReferenceEquals(co.owner, owner)) co.done = true;
         }
 
+        // ---------- animation events ----------
+
+        internal sealed class PendingEvent
+        {
+            internal Component player;
+            internal double at;
+            internal AnimationEvent evt;
+        }
+
+        internal static readonly List<PendingEvent> animationEvents = new List<PendingEvent>();
+
+        // the player's clip is replaced: its events wait for their time from now
+        internal static void PlayClip(Component player, AnimationClip clip)
+        {
+            animationEvents.RemoveAll(p => ReferenceEquals(p.player, player));
+            if (clip == null || !player.go.Live) return;
+            foreach (var evt in clip.events)
+                animationEvents.Add(new PendingEvent { player = player, at = Time.now + evt.time, evt = evt });
+        }
+
+        static void RunAnimationEvents()
+        {
+            while (true)
+            {
+                PendingEvent next = null;
+                foreach (var p in animationEvents)
+                    if (p.at <= Time.now + 1e-6 && (next == null || p.at < next.at)) next = p;
+                if (next == null) return;
+                animationEvents.Remove(next);
+                if (next.player.destroyed || !next.player.go.Live) continue;
+                next.player.go.SendMessage(next.evt.functionName, next.evt.stringParameter);
+            }
+        }
+
         // ---------- scenes ----------
 
         internal static void RegisterScene(string name, Action builder)
@@ -461,6 +501,7 @@ namespace UnityEngine
             gameObjects.Clear();
             behaviours.Clear();
             coroutines.Clear();
+            animationEvents.Clear();
             pendingDestroy.Clear();
             sceneNames.Clear();
             sceneBuilders.Clear();
