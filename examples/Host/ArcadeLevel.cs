@@ -166,7 +166,7 @@ namespace Host
             var navigation = Prefab<NavigationPopup>("Navigation Menu");
             navigation.animatorComponent = navigation.gameObject.AddComponent<Animator>();
             navigation.animatorComponent.triggers["close"] = Clip("Navigation Close", (0.3f, "OnPopdown"));
-            navigation.settingsCanvasRibbon = Prefab("Settings Ribbon");
+            navigation.settingsCanvasRibbon = Prefab<SettingsRibbon>("Settings Ribbon").gameObject;
             modules.arcadeNavMenu = navigation.gameObject;
 
             var coinsForVideo = Prefab<CoinsForVideoPopup>("Coins For Video Popup");
@@ -357,7 +357,7 @@ namespace Host
             return parameter;
         }
 
-        static BoolParameter Bool(string name, bool value)
+        internal static BoolParameter Bool(string name, bool value)
         {
             var parameter = Asset<BoolParameter>(name);
             parameter.value = value;

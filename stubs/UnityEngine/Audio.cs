@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: audio. Nothing is played; Play is logged.
+// Stand-in for the Unity engine: audio. Nothing is played; Play is logged (and whether the source is muted).
 using System;
 
 namespace UnityEngine
@@ -24,7 +24,7 @@ namespace UnityEngine
         public void Play()
         {
             playing = true;
-            Debug.Log("AudioSource " + gameObject.name + ": play " + (clip == null ? "(no clip)" : clip.name));
+            Debug.Log("AudioSource " + gameObject.name + ": play " + (clip == null ? "(no clip)" : clip.name) + (mute ? " (muted)" : ""));
         }
 
         public void Stop() => playing = false;
