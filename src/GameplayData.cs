@@ -34,7 +34,8 @@ public class GameplayData : MonoBehaviour
     void LoadHighScore()
     {
         highScore = 0;
-        if (LevelSummaryMessage.instance != null)
+        // an adventure level keeps its stars under its filename, not a highscore
+        if (LevelSummaryMessage.instance != null && CylaLin.LevelsSequence.GetPassableLevelIndex(LevelSummaryMessage.instance.summary) < 0)
         {
             var _data = EndlessLevelSerializableData.Load(LevelSummaryMessage.instance.summary.filename);
             int.TryParse(_data.highscore, out highScore);

@@ -85,6 +85,7 @@ namespace Tests
             Assert.Equal(GameMode.Passable, GameModeMessage.instance.currentGameMode);
             Assert.Equal("PassableLevel01", LevelSummaryMessage.instance.summary.sceneName);
             Assert.Equal(MonoEnumState.Next, MonoInitializator.instance.statement);
+            Assert.Equal("PassableLevel01", Scene);
         }
 
         [Fact]

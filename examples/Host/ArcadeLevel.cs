@@ -27,6 +27,23 @@ namespace Host
 
         static void BuildScene()
         {
+            BuildRound();
+
+            var patterns = Object("Patterns");
+            var loop = patterns.AddComponent<PatternLoop>();
+            loop.patternsPivot = patterns.transform;
+            loop.prefabOfPattern = patternPrefab;
+            loop.patternsOffset = new Vector3(30, 0, 0);
+            loop.xTriggerOffset = 15;
+            loop.current = UnityEngine.Object.Instantiate(patternPrefab, patterns.transform).GetComponent<EndlessPattern>();
+            loop.current.name = "Pattern";
+
+            AddInstantiator();
+        }
+
+        // what every level holds: the start of the program, the modules, the chicken on the ground, the camera, a saw
+        internal static void BuildRound()
+        {
             if (instantiatorPrefab == null) MakeAssets();
 
             Object("MonoInitializator").AddComponent<MonoInitializator>();
@@ -51,17 +68,13 @@ namespace Host
             var sawComponent = saw.AddComponent<Saw>();
             sawComponent.angularVelocity = new Vector3(0, 0, -360);
             sawComponent.meshTransform = Object("Saw Mesh", saw).transform;
+        }
 
-            var patterns = Object("Patterns");
-            var loop = patterns.AddComponent<PatternLoop>();
-            loop.patternsPivot = patterns.transform;
-            loop.prefabOfPattern = patternPrefab;
-            loop.patternsOffset = new Vector3(30, 0, 0);
-            loop.xTriggerOffset = 15;
-            loop.current = UnityEngine.Object.Instantiate(patternPrefab, patterns.transform).GetComponent<EndlessPattern>();
-            loop.current.name = "Pattern";
-
-            UnityEngine.Object.Instantiate(instantiatorPrefab).name = "Gameplay Instantiator";
+        internal static GameplayInstantiator AddInstantiator()
+        {
+            var instantiator = UnityEngine.Object.Instantiate(instantiatorPrefab);
+            instantiator.name = "Gameplay Instantiator";
+            return instantiator.GetComponent<GameplayInstantiator>();
         }
 
         static void MakeAssets()
@@ -131,16 +144,19 @@ namespace Host
         {
             var pattern = Prefab<EndlessPattern>("Pattern").gameObject;
             for (int i = 1; i <= 3; i++)
-            {
-                var coinObject = Object("Coin " + i, pattern, new Vector3(5 * i, 2, 0));
-                coinObject.layer = 14;
-                var coin = coinObject.AddComponent<CollectableCoin>();
-                coin.coinCollider = coinObject.AddComponent<BoxCollider>();
-                coin.sleepForReinit = true;
-                coin.objToDestroy = coinObject;
-                coin.animationComponent = coinObject.AddComponent<Animation>();
-            }
+                Coin("Coin " + i, pattern, new Vector3(5 * i, 2, 0)).sleepForReinit = true;
             return pattern;
+        }
+
+        internal static CollectableCoin Coin(string name, GameObject parent, Vector3 position)
+        {
+            var coinObject = Object(name, parent, position);
+            coinObject.layer = 14;
+            var coin = coinObject.AddComponent<CollectableCoin>();
+            coin.coinCollider = coinObject.AddComponent<BoxCollider>();
+            coin.objToDestroy = coinObject;
+            coin.animationComponent = coinObject.AddComponent<Animation>();
+            return coin;
         }
 
         static GameObject MakeModules(AbstractAvatar avatar)
@@ -157,6 +173,7 @@ namespace Host
             achievement.id = "achievement_score_10";
             lose.achievements = new List<ScoreAchievement> { new ScoreAchievement { achievement = achievement, score = 10 } };
             modules.arcadeLoseScenario = lose.gameObject;
+            modules.adventureLoseScenario = Prefab<AdventureLoseScenario>("Adventure Lose Scenario").gameObject;
 
             modules.titleScenario = Prefab<TitleScenario>("Title Scenario").gameObject;
             modules.titleScenario.GetComponent<TitleScenario>().onPlayerJump = onPlayerJump;
@@ -188,6 +205,7 @@ namespace Host
             var levelName = Prefab<LevelNameLabel>("Level Name");
             var levelIndex = Add<LevelNameLabelIndex>("Label", levelName.gameObject);
             levelIndex.textComponent = levelIndex.gameObject.AddComponent<Text>();
+            levelName.gameObject.AddComponent<Animator>().entry = Clip("Level Name", (2f, "OnFadedOut"));
             modules.levelNameLabel = levelName.gameObject;
 
             modules.logoTransitionOut = Prefab<TransitionLogoOut>("Logo Transition");
@@ -343,7 +361,7 @@ namespace Host
             return audio.gameObject;
         }
 
-        static FloatParameter Float(string name, float value)
+        internal static FloatParameter Float(string name, float value)
         {
             var parameter = Asset<FloatParameter>(name);
             parameter.value = value;

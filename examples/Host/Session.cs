@@ -24,6 +24,7 @@ namespace Host
             Application.systemLanguage = language;
             ArcadeLevel.Register();
             GameModeMenu.Register(); LevelsStores.Register();
+            AdventureLevel.Register(); PassableDebriefing.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();
