@@ -99,9 +99,9 @@ namespace Host
             return go;
         }
 
-        static ChickenAvatar MakeAvatar()
+        static ChickenAvatar MakeAvatar(string name = "Chicken Avatar")
         {
-            var avatar = Prefab<ChickenAvatar>("Chicken Avatar");
+            var avatar = Prefab<ChickenAvatar>(name);
             avatar.body = Object("Body", avatar.gameObject);
             avatar.defaultFace = Object("Default Face", avatar.body);
             avatar.actionFace = Object("Action Face", avatar.body);
@@ -197,21 +197,25 @@ namespace Host
             modules.transitionBackToArcadeOut = Prefab<Animator>("Transition Back To Arcade Out").gameObject;
 
             var storage = Prefab<Storage>("Characters");
-            var model = Prefab<ChickenModel>("Chicken Model");
-            model.meshRenderer = Add<MeshRenderer>("Mesh", model.gameObject);
-            model.materialDefault = new Material { name = "Default" };
-            model.materialHighlight = new Material { name = "Highlight" };
-            model.materialGreyscale = new Material { name = "Greyscale" };
             storage.characters = new List<CharactersStoreKit>();
             var rarities = new[] { CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Rare, CharacterRarity.Rare, CharacterRarity.Epic };
             foreach (UniqueCharacter character in System.Enum.GetValues(typeof(UniqueCharacter)))
+            {
+                // each chicken has its own model (stores) and avatar (rounds); the chick is won by following the game on Facebook
+                var model = Prefab<ChickenModel>(character + " Model");
+                model.meshRenderer = Add<MeshRenderer>("Mesh", model.gameObject);
+                model.materialDefault = new Material { name = "Default" };
+                model.materialHighlight = new Material { name = "Highlight" };
+                model.materialGreyscale = new Material { name = "Greyscale" };
                 storage.characters.Add(new CharactersStoreKit
                 {
                     uniqCharacter = character,
                     characterRarity = rarities[(int)character],
                     modelPrefab = model.gameObject,
-                    avatarPrefab = avatar
+                    avatarPrefab = character == UniqueCharacter.Classic ? avatar : MakeAvatar(character + " Avatar"),
+                    isSocial = character == UniqueCharacter.Chick
                 });
+            }
             modules.characters = storage.gameObject;
             return modules.gameObject;
         }
@@ -343,21 +347,21 @@ namespace Host
             return audio.gameObject;
         }
 
-        static FloatParameter Float(string name, float value)
+        internal static FloatParameter Float(string name, float value)
         {
             var parameter = Asset<FloatParameter>(name);
             parameter.value = value;
             return parameter;
         }
 
-        static IntParameter Int(string name, int value)
+        internal static IntParameter Int(string name, int value)
         {
             var parameter = Asset<IntParameter>(name);
             parameter.value = value;
             return parameter;
         }
 
-        static BoolParameter Bool(string name, bool value)
+        internal static BoolParameter Bool(string name, bool value)
         {
             var parameter = Asset<BoolParameter>(name);
             parameter.value = value;

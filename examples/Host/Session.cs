@@ -23,6 +23,7 @@ namespace Host
             Application.persistentDataPath = dataPath;
             Application.systemLanguage = language;
             ArcadeLevel.Register();
+            ChickensStoreScene.Register(); GambleMachineScene.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();
@@ -122,7 +123,7 @@ namespace Host
         {
             for (int split = words.Length - 1; split >= 1; split--)
             {
-                var target = GameObject.Find(string.Join(" ", words.Take(split)));
+                var target = Named(string.Join(" ", words.Take(split)));
                 if (target == null) continue;
                 string method = words[split];
                 string argument = string.Join(" ", words.Skip(split + 1));
@@ -132,6 +133,15 @@ namespace Host
                 return;
             }
             Print("no object for: " + string.Join(" ", words));
+        }
+
+        // NAME, or NAME#N for the N-th live object so named (the copies of one prefab)
+        static GameObject Named(string name)
+        {
+            int hash = name.LastIndexOf('#');
+            if (hash < 0 || !int.TryParse(name.Substring(hash + 1), out int n)) return GameObject.Find(name);
+            return UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+                .Where(o => o.name == name.Substring(0, hash)).ElementAtOrDefault(n - 1);
         }
 
         static object Argument(string text)

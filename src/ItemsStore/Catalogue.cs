@@ -110,9 +110,9 @@ namespace ItemsStore
                 _pages[i].BuildPageItems();
             }
 
-            bookmarks.Build();
-
             amountOfPagesParameter.value = amountOfPages;
+
+            bookmarks.Build();
             onCatalogueCreated.OnEvent();
         }
 
