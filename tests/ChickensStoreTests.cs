@@ -86,6 +86,7 @@ namespace Tests
             Run("swipe right", "wait 1");
             Assert.Equal(0, Catalogue.Instance.currentPageParameter.value);
             Assert.Equal(new[] { true, false }, bookmarks.Select(b => b.selectedSprite.activeSelf));
+            Assert.False(Active("Rewarded Video Button"));
         }
 
         [Fact]
@@ -105,6 +106,10 @@ namespace Tests
             Assert.Equal(UniqueCharacter.Chick, AvatarMessage.instance.character);
             Assert.False(Active("Follow Facebook"));
             Assert.Equal(0, CoinsStorage.instance.GetCoins());
+
+            Find<ChickensStore>().isArcadeEnabled.value = false;
+            Run("send Chickens Store OnBackButton");
+            Assert.True(Active("Transition To Adventure(Clone)"));
         }
 
         [Fact]
@@ -125,6 +130,7 @@ namespace Tests
             Assert.Equal(CommonResultType.NewChicken, result);
             Assert.True(Owned(won));
             Assert.Equal(won, GambleMessage.instance.lastWinnedCharacter);
+            Assert.Equal(1, GamblingSerializableProbability.GetProbability());
             Assert.True(Active("Play Button"));
             Assert.True(Active("Back Button"));
 
