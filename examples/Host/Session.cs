@@ -23,6 +23,7 @@ namespace Host
             Application.persistentDataPath = dataPath;
             Application.systemLanguage = language;
             ArcadeLevel.Register();
+            EndlessDebrief.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();
@@ -205,6 +206,10 @@ namespace Host
                 Print("  " + text.name + Inactive(text) + ": " + text.text);
             foreach (var text in target.GetComponentsInChildren<TextMesh>(true))
                 Print("  " + text.name + Inactive(text) + ": " + text.text);
+            foreach (var sprite in target.GetComponentsInChildren<SpriteRenderer>(true))
+                if (sprite.sprite != null || sprite.size != Vector2.zero)
+                    Print("  " + sprite.name + Inactive(sprite) + ":" + (sprite.sprite != null ? " sprite " + sprite.sprite.name : "")
+                        + (sprite.size != Vector2.zero ? " size " + sprite.size.x.ToString(CultureInfo.InvariantCulture) : ""));
         }
 
         static string Inactive(Component c) => c.gameObject.activeInHierarchy ? "" : " (inactive)";

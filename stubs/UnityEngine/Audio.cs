@@ -24,7 +24,7 @@ namespace UnityEngine
         public void Play()
         {
             playing = true;
-            Debug.Log("AudioSource " + gameObject.name + ": play " + (clip == null ? "(no clip)" : clip.name));
+            Debug.Log("AudioSource " + gameObject.name + ": play " + (clip == null ? "(no clip)" : clip.name) + (mute ? " (muted)" : ""));
         }
 
         public void Stop() => playing = false;
