@@ -26,6 +26,7 @@ namespace Host
             GameModeMenu.Register(); LevelsStores.Register();
             AdventureLevel.Register(); PassableDebriefing.Register();
             ChickensStoreScene.Register(); GambleMachineScene.Register();
+            EndlessDebrief.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();
@@ -217,6 +218,10 @@ namespace Host
                 Print("  " + text.name + Inactive(text) + ": " + text.text);
             foreach (var text in target.GetComponentsInChildren<TextMesh>(true))
                 Print("  " + text.name + Inactive(text) + ": " + text.text);
+            foreach (var sprite in target.GetComponentsInChildren<SpriteRenderer>(true))
+                if (sprite.sprite != null || sprite.size != Vector2.zero)
+                    Print("  " + sprite.name + Inactive(sprite) + ":" + (sprite.sprite != null ? " sprite " + sprite.sprite.name : "")
+                        + (sprite.size != Vector2.zero ? " size " + sprite.size.x.ToString(CultureInfo.InvariantCulture) : ""));
         }
 
         static string Inactive(Component c) => c.gameObject.activeInHierarchy ? "" : " (inactive)";
