@@ -172,6 +172,27 @@ namespace UnityEngine
             }
         }
 
+        // A script added to an object has its serialized fields filled as the serializer leaves them: an empty
+        // string, list, array or event, a new [Serializable] class value; object references stay null.
+        internal static void FillSerialized(object target, int depth = 0)
+        {
+            for (var t = target.GetType(); t != null && t.Assembly != Engine.Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(Fields))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly || f.GetValue(target) != null) continue;
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || !IsSerializable(f.FieldType)) continue;
+                    var ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(target, "");
+                    else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsClass && !typeof(Object).IsAssignableFrom(ft) && depth < 7 && ft.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        var value = Activator.CreateInstance(ft);
+                        f.SetValue(target, value);
+                        FillSerialized(value, depth + 1);
+                    }
+                }
+        }
+
         // Types Unity's serializer keeps; fields of other types (Dictionary, delegates, interfaces...) keep the copy's own value.
         static bool IsSerializable(Type t)
         {

@@ -175,6 +175,7 @@ namespace UnityEngine
             go.components.Add(c);
             if (c is MonoBehaviour mb)
             {
+                Cloner.FillSerialized(mb);
                 behaviours.Add(mb);
                 if (lifecycle && go.Live) WakeComponent(mb);
             }
