@@ -258,7 +258,9 @@ namespace Host
             var firstLoad = Asset<InstantiationSet>("First Load Set");
             firstLoad.items = new List<InstantiatedObject>
             {
-                new InstantiatedObject { name = "Services Manager", gameObject = Prefab<ServicesManager>("Services Manager").gameObject }
+                new InstantiatedObject { name = "Services Manager", gameObject = Prefab<ServicesManager>("Services Manager").gameObject },
+                new InstantiatedObject { name = "Billing Manager", gameObject = Prefab<BillingManager>("Billing Manager").gameObject },
+                new InstantiatedObject { name = "Ads Manager", gameObject = Prefab<AdsManager>("Ads Manager").gameObject }
             };
             instantiator.firstLoadSet = firstLoad;
             instantiator.analytics = Asset<InstantiationSet>("Analytics");

@@ -23,6 +23,8 @@ namespace Host
             Application.persistentDataPath = dataPath;
             Application.systemLanguage = language;
             ArcadeLevel.Register();
+            CoinsStore.Register();
+            Offers.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();
@@ -38,7 +40,7 @@ namespace Host
                 case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "tap": Touch(new Vector2(Screen.width / 2f, Screen.height / 2f)); break;
                 case "touch": Touch(new Vector2(Number(words[1]), Number(words[2]))); break;
-                case "swipe": Swipe(rest); break;
+                case "swipe": Swipe(words[1], words.Length > 3 ? new Vector2(Number(words[2]), Number(words[3])) : (Vector2?)null); break;
                 case "key": Key(Enum.Parse<KeyCode>(rest, true)); break;
                 case "send": Send(words.Skip(1).ToArray()); break;
                 case "trigger": Trigger(rest); break;
@@ -90,9 +92,10 @@ namespace Host
             Frame();
         }
 
-        void Swipe(string direction)
+        // from the centre of the screen, or from a given point
+        void Swipe(string direction, Vector2? from = null)
         {
-            var start = new Vector2(Screen.width / 2f, Screen.height / 2f);
+            var start = from ?? new Vector2(Screen.width / 2f, Screen.height / 2f);
             Vector2 path;
             switch (direction)
             {
