@@ -137,5 +137,31 @@ namespace Tests
             Start();
             Assert.Equal(coins + 100, CoinsStorage.instance.GetCoins());
         }
+
+        [Fact]
+        public void NoAdsOfferShowsNoConnectionAndClosesAfterItsAnimation()
+        {
+            Run("load AdsRibbon_TEST", "key Alpha1", "wait 0.5", "touch 540 576");
+            var popup = Find<NoAdsOfferPopup>();
+            bool destroyed = false;
+            popup.OnDestroy = () => destroyed = true;
+            Assert.Equal("NO CONNECTION!", popup.priceLabel.text);
+
+            var purchase = popup.buttonAnimation.GetComponent<ButtonAdvanced>();
+            Run("send Purchase Button OnPointerDown");
+            Assert.True(purchase._objSwapPressed.activeSelf);
+            Run("send Purchase Button OnPointerUp");
+            purchase.interactable = false;
+            Run("send Purchase Button OnPointerDown");
+            Assert.False(purchase._objSwapPressed.activeSelf);
+
+            Run("send No Ads Offer Popup(Clone) OnPurchaseButton");
+            Assert.False(popup.spinner.activeSelf);
+            Run("key Escape", "wait 0.3");
+            Assert.False(destroyed);
+            Run("wait 0.3");
+            Assert.True(destroyed);
+            Assert.Null(GameObject.Find("No Ads Offer Popup(Clone)"));
+        }
     }
 }
