@@ -1,4 +1,3 @@
-using CylaLin.GameEvents;
 using UnityEngine;
 using UnityEngine.Events;
 using Xunit;

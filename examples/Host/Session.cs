@@ -40,7 +40,7 @@ namespace Host
                 case "wait": Wait(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "tap": Touch(new Vector2(Screen.width / 2f, Screen.height / 2f)); break;
                 case "touch": Touch(new Vector2(Number(words[1]), Number(words[2]))); break;
-                case "swipe": Swipe(words[1], words.Length > 3 ? new Vector2(Number(words[2]), Number(words[3])) : (Vector2?)null); break;
+                case "swipe": Swipe(words.Length > 1 ? words[1] : "", words.Length > 3 ? new Vector2(Number(words[2]), Number(words[3])) : (Vector2?)null); break;
                 case "key": Key(Enum.Parse<KeyCode>(rest, true)); break;
                 case "send": Send(words.Skip(1).ToArray()); break;
                 case "trigger": Trigger(rest); break;
