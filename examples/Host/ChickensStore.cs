@@ -36,7 +36,7 @@ namespace Host
 
             var store = Object("Chickens Store").AddComponent<ChickensStore>();
             store.isArcadeEnabled = ArcadeLevel.Bool("Is Arcade Enabled", true);
-            store.rewardedVideoButton = Object("Rewarded Video Button", store.gameObject);
+            store.rewardedVideoButton = UnityEngine.Object.Instantiate(Offers.RewardedVideoButton(), store.transform);
 
             var catalogue = MakeCatalogue();
             var itemsStore = Object("Items Store").AddComponent<ItemsStore.ItemsStore>();

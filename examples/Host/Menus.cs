@@ -6,7 +6,8 @@ using static Host.Build;
 namespace Host
 {
     // The game mode menu's scene: the title, the offer, the adventure and endless buttons (and the locked one),
-    // the fader, the Google Play Games and Facebook buttons, the objects of the endless mode's unlocking, GameInit.
+    // the fader, the Google Play Games and Facebook buttons, the objects of the endless mode's unlocking, GameInit;
+    // the offer's button is a Button3D.
     // Its buttons call GameModeManager (send GameModeManager OnAdventureButton...).
     public static class GameModeMenu
     {
@@ -21,7 +22,18 @@ namespace Host
 
             var manager = Object("GameModeManager").AddComponent<GameModeManager>();
             manager.titleObject = Object("Title", manager.gameObject);
-            manager.offerObject = Object("Offer Button", manager.gameObject);
+            manager.offerObject = Object("Offer", manager.gameObject, new Vector3(0, 3, 0));
+            // the offer's button opens the no-ads offer popup, held closed in the scene until then
+            var camera = Add<Camera>("Main Camera", null);
+            camera.transform.position = new Vector3(0, 0, -10);
+            camera.gameObject.tag = "MainCamera";
+            Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = camera;
+            var offerPopup = Object("No Ads Offer", manager.offerObject);
+            offerPopup.SetActive(false);
+            offerPopup.AddComponent<SpawnPrefabAsParent>().prefab = Offers.NoAdsOfferPopup();
+            var offerButton = CoinsStore.SwapObjectButton("Offer Button", manager.offerObject);
+            offerButton.bounds = new Vector2(1, 0.6f);
+            offerButton.someEvent.AddListener(() => offerPopup.SetActive(true));
             manager.adventureButtonObject = Object("Adventure Button", manager.gameObject);
             manager.endlessButton = Object("Endless Button", manager.gameObject);
             manager.endlessLockedButton = Object("Endless Locked Button", manager.gameObject);
