@@ -27,6 +27,11 @@ public class ArcadeSlowdownTutorial : MonoBehaviour
         ShowTutorial();
     }
 
+    private void OnTriggerEnter(Collider other)
+    {
+        OnEnter();
+    }
+
 
     private void ShowTutorial()
     {

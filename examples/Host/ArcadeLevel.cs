@@ -15,7 +15,7 @@ namespace Host
 {
     // The arcade level's scene: the playable chicken on the ground, the endless patterns with their coins,
     // a saw, the camera, and the GameplayInstantiator with every prefab it makes. Art and sound are blank.
-    public static class ArcadeLevel
+    public static partial class ArcadeLevel
     {
         public static readonly string Name = LevelsSequence.GetEndlessLevelsSequence()[0].sceneName;
 
@@ -52,6 +52,8 @@ namespace Host
             sawComponent.angularVelocity = new Vector3(0, 0, -360);
             sawComponent.meshTransform = Object("Saw Mesh", saw).transform;
 
+            BuildTutorials();
+
             var patterns = Object("Patterns");
             var loop = patterns.AddComponent<PatternLoop>();
             loop.patternsPivot = patterns.transform;
@@ -75,6 +77,7 @@ namespace Host
             patternPrefab = MakePattern();
             modulesPrefab = MakeModules(avatar);
             instantiatorPrefab = MakeInstantiator();
+            MakeTutorialAssets();
         }
 
         static GameObject MakeCharacter(AbstractAvatar avatar)

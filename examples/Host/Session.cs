@@ -23,6 +23,7 @@ namespace Host
             Application.persistentDataPath = dataPath;
             Application.systemLanguage = language;
             ArcadeLevel.Register();
+            CalmPhoneTutorial.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();

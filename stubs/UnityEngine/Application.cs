@@ -19,6 +19,7 @@ namespace UnityEngine
         Ukrainian,
         ChineseSimplified,
         ChineseTraditional,
+        Unknown,
     }
 
     public static class Application
@@ -77,7 +78,11 @@ namespace UnityEngine
         internal static int level = DefaultLevel;
 
         public static int GetQualityLevel() => level;
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => level = Mathf.Clamp(index, 0, MaxLevel);
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true)
+        {
+            level = Mathf.Clamp(index, 0, MaxLevel);
+            Debug.Log("QualitySettings: level " + level);
+        }
         public static void IncreaseLevel(bool applyExpensiveChanges = false) => SetQualityLevel(level + 1);
         public static void DecreaseLevel(bool applyExpensiveChanges = false) => SetQualityLevel(level - 1);
     }
