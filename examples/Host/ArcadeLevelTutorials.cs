@@ -12,9 +12,11 @@ namespace Host
     // the patterns' difficulty, the arcade tutorials and the highscore debriefing's store ribbon.
     public static partial class ArcadeLevel
     {
-        static readonly Font cjkFont = new Font { name = "CJK Font", material = new Material { name = "CJK Font Material" } };
+        // the font of the Chinese, Japanese and Korean texts, made again after the engine forgets its assets
+        static Font font;
+        static Font cjkFont => font != null ? font : font = new Font { name = "CJK Font", material = new Material { name = "CJK Font Material" } };
 
-        // a label whose text, size and font follow the region language; English is what it holds before that
+        // a label whose text, size and font follow the region language; the first text is what it holds before that
         internal static TextBasedOnRegion RegionLabel(Component label, params (RegionLanguage language, string text)[] texts)
         {
             var region = label.gameObject.AddComponent<TextBasedOnRegion>();
@@ -28,8 +30,9 @@ namespace Host
                 if (texts[i].language == RegionLanguage.EasyChinese || texts[i].language == RegionLanguage.ChineseTraditional) item.font = cjkFont;
                 region.localizedText[i] = item;
             }
-            if (label is Text text) text.text = texts[0].text;
-            if (label is TextMesh mesh) mesh.text = texts[0].text;
+            string shown = texts[0].text.Replace("newline", "\n");
+            if (label is Text text) text.text = shown;
+            if (label is TextMesh mesh) mesh.text = shown;
             return region;
         }
 
