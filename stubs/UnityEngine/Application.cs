@@ -78,11 +78,7 @@ namespace UnityEngine
         internal static int level = DefaultLevel;
 
         public static int GetQualityLevel() => level;
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true)
-        {
-            level = Mathf.Clamp(index, 0, MaxLevel);
-            Debug.Log("QualitySettings: level " + level);
-        }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => level = Mathf.Clamp(index, 0, MaxLevel);
         public static void IncreaseLevel(bool applyExpensiveChanges = false) => SetQualityLevel(level + 1);
         public static void DecreaseLevel(bool applyExpensiveChanges = false) => SetQualityLevel(level - 1);
     }
