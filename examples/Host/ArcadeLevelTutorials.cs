@@ -36,7 +36,8 @@ namespace Host
             return region;
         }
 
-        static EventListener Listener(GameObject owner, GameEvent gameEvent, UnityAction response)
+        // a GameEvent listener on the owner, as a scene wires one
+        internal static EventListener Listener(GameObject owner, GameEvent gameEvent, UnityAction response)
         {
             var listener = owner.AddComponent<EventListener>();
             listener.gameEvent = gameEvent;
