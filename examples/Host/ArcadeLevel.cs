@@ -15,7 +15,7 @@ namespace Host
 {
     // The arcade level's scene: the playable chicken on the ground, the endless patterns with their coins,
     // a saw, the camera, and the GameplayInstantiator with every prefab it makes. Art and sound are blank.
-    public static class ArcadeLevel
+    public static partial class ArcadeLevel
     {
         public static readonly string Name = LevelsSequence.GetEndlessLevelsSequence()[0].sceneName;
 
@@ -28,6 +28,7 @@ namespace Host
         static void BuildScene()
         {
             BuildRound();
+            BuildTutorials();
 
             var patterns = Object("Patterns");
             var loop = patterns.AddComponent<PatternLoop>();
@@ -88,6 +89,7 @@ namespace Host
             patternPrefab = MakePattern();
             modulesPrefab = MakeModules(avatar);
             instantiatorPrefab = MakeInstantiator();
+            MakeTutorialAssets();
         }
 
         static GameObject MakeCharacter(AbstractAvatar avatar)

@@ -29,6 +29,7 @@ namespace Host
             EndlessDebrief.Register();
             CoinsStore.Register();
             Offers.Register();
+            CalmPhoneTutorial.Register();
             Player.sceneLoaded += name => Console.WriteLine("scene " + name);
             Player.Start(ArcadeLevel.Name);
             Frame();

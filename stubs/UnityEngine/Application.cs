@@ -19,6 +19,7 @@ namespace UnityEngine
         Ukrainian,
         ChineseSimplified,
         ChineseTraditional,
+        Unknown,
     }
 
     public static class Application
