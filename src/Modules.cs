@@ -109,6 +109,11 @@ public class Modules : MonoBehaviour
     public void InstantiateTransitionBackToArcade()
     {
         Instantiate(transitionBackToArcade);
+        // the game mode menu drops the level's message: back to arcade is then the endless level
+        if (LevelSummaryMessage.instance == null)
+        {
+            LevelSummaryMessage.GenerateLevelSummaryMessage(CylaLin.LevelsSequence.GetEndlessLevelsSequence()[0]);
+        }
         TransitionController.Instance.SwitchScene(Scenes.Gameplay);
     }
 

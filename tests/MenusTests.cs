@@ -89,6 +89,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingTheArcadeStoreAfterALossGoesBackToTheArcadeLevel()
+        {
+            LoseArcadeRound();
+            Run("send Navigation Menu(Clone) MainMenu", "wait 0.5", "send GameModeManager OnEndlessButton", "wait 0.6");
+            Run("send Levels Menu OnCloseButton", "wait 0.1");
+            Assert.Equal("ArcadeLevel", Scene);
+            Assert.Equal(MonoEnumState.NextAsNew, MonoInitializator.instance.statement);
+        }
+
+        [Fact]
         public void NavigationMenuLevelsOpensTheStoreOfTheGameModeInForce()
         {
             LoseArcadeRound();
