@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using CylaLin.GameEvents;
 using UnityEngine;
 using UnityEngine.UI;
@@ -66,7 +65,6 @@ namespace Host
         internal static DebriefingButtons DebriefButtons(GameObject parent, params string[] names)
         {
             var buttons = Add<DebriefingButtons>("Debrief Buttons", parent);
-            buttons.buttons = new List<GameObject>();
             foreach (var name in names) buttons.buttons.Add(Object(name, buttons.gameObject));
             buttons.audioButtonSpriteRenderer = buttons.buttons[names.Length - 1].AddComponent<SpriteRenderer>();
             buttons.intervalBetweenButtons = 0.1f;

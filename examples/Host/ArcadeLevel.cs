@@ -217,7 +217,6 @@ namespace Host
             modules.transitionBackToArcadeOut = Prefab<Animator>("Transition Back To Arcade Out").gameObject;
 
             var storage = Prefab<Storage>("Characters");
-            storage.characters = new List<CharactersStoreKit>();
             var rarities = new[] { CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Rare, CharacterRarity.Rare, CharacterRarity.Epic };
             foreach (UniqueCharacter character in System.Enum.GetValues(typeof(UniqueCharacter)))
             {

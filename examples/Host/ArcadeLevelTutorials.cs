@@ -22,7 +22,6 @@ namespace Host
             var region = label.gameObject.AddComponent<TextBasedOnRegion>();
             region.text = label as Text;
             region.textmesh = label as TextMesh;
-            region.postprocess = new UnityEvent();
             region.localizedText = new LocalizedText[texts.Length];
             for (int i = 0; i < texts.Length; i++)
             {
@@ -41,7 +40,6 @@ namespace Host
         {
             var listener = owner.AddComponent<EventListener>();
             listener.gameEvent = gameEvent;
-            listener.responce = new UnityEvent();
             listener.responce.AddListener(response);
             return listener;
         }

@@ -35,6 +35,15 @@ namespace Host
             return label;
         }
 
+        // the scene's main camera, ten units before the scene (or its parent)
+        public static Camera MainCamera(GameObject parent = null)
+        {
+            var camera = Add<Camera>("Main Camera", parent);
+            camera.transform.localPosition = new Vector3(0, 0, -10);
+            camera.gameObject.tag = "MainCamera";
+            return camera;
+        }
+
         // a clip that calls the animated object's methods at its times
         public static AnimationClip Clip(string name, params (float time, string method)[] events)
         {

@@ -1,5 +1,4 @@
 using CylaLin.GameEvents;
-using CylaLin.GameEvents.Internal;
 using ItemsStore;
 using ItemsStore.Chickens;
 using UnityEngine;
@@ -26,9 +25,7 @@ namespace Host
         {
             if (pageItemPrefab == null) MakePrefabs();
 
-            var camera = Add<Camera>("Main Camera", null);
-            camera.gameObject.tag = "MainCamera";
-            camera.transform.position = new Vector3(0, 0, -10);
+            MainCamera();
             Object("Transition Controller").AddComponent<TransitionController>();
 
             var audio = Object("Chickens Store Audio").AddComponent<ChickensStoreAudio>();
@@ -54,13 +51,8 @@ namespace Host
         }
 
         // a GameEvent listener, as the scene's listener objects hold them
-        static void Listen(GameEvent gameEvent, UnityAction response)
-        {
-            var listener = Object(gameEvent.name + " Listener").AddComponent<EventListener>();
-            listener.gameEvent = gameEvent;
-            listener.responce = new UnityEvent();
-            listener.responce.AddListener(response);
-        }
+        static void Listen(GameEvent gameEvent, UnityAction response) =>
+            ArcadeLevel.Listener(Object(gameEvent.name + " Listener"), gameEvent, response);
 
         static Catalogue MakeCatalogue()
         {

@@ -23,9 +23,7 @@ namespace Host
             if (kits == null || kits[0] == null) kits = Array.ConvertAll(packs, MakeKit);
 
             var cameraPivot = Object("Camera Pivot");
-            var camera = Add<Camera>("Main Camera", cameraPivot);
-            camera.transform.localPosition = new Vector3(0, 0, -10);
-            camera.gameObject.tag = "MainCamera";
+            var camera = MainCamera(cameraPivot);
 
             Object(ButtonManager).AddComponent<Button3DManager>().cameraForProjection = camera;
 

@@ -23,15 +23,12 @@ namespace Host
         {
             if (rewardingCupPopup == null) MakeAssets();
 
-            var camera = Add<Camera>("Main Camera", null);
-            camera.gameObject.tag = "MainCamera";
-            camera.transform.position = new Vector3(0, 0, -10);
+            var camera = MainCamera();
 
             Object("Transition Controller").AddComponent<TransitionController>();
 
             var manager = Add<Button3DManager>("Buttons Manager", null);
             manager.cameraForProjection = camera;
-            manager.buttons = new List<Button3D>();
 
             var debriefing = Add<DebriefingButtons>("Debriefing Buttons", null);
             debriefing.buttonsManagerObject = manager.gameObject;
@@ -68,14 +65,13 @@ namespace Host
         }
 
         // a 3D button that its manager finds by name and that calls the action when released on it
-        static Button3D Button(string name, GameObject parent, Vector3 position, Button3DManager manager, UnityAction action)
+        internal static Button3D Button(string name, GameObject parent, Vector3 position, Button3DManager manager, UnityAction action)
         {
             var button = Add<Button3DEmpty>(name, parent);
             button.transform.localPosition = position;
             button.bounds = new Vector2(0.6f, 0.6f);
             button.isActive = true;
             button.managerName = manager.name;
-            button.someEvent = new UnityEvent();
             button.someEvent.AddListener(action);
             return button;
         }
@@ -97,7 +93,6 @@ namespace Host
             rateUsPopup = Prefab<RateUsPopup>("Rate Us Popup");
             var popup = rateUsPopup.gameObject;
             var manager = Add<Button3DManager>("Rate Us Buttons Manager", popup);
-            manager.buttons = new List<Button3D>();
             rateUsPopup.buttonInputManager = manager;
             rateUsPopup.objOfStar = new GameObject[5];
             for (int i = 0; i < 5; i++) rateUsPopup.objOfStar[i] = Object("Star " + (i + 1), popup, new Vector3(i - 2, 1, 0));

@@ -1,8 +1,5 @@
-using System.Collections.Generic;
-using Characters;
 using Gambling;
 using UnityEngine;
-using UnityEngine.Events;
 using static Host.Build;
 
 namespace Host
@@ -19,9 +16,7 @@ namespace Host
 
         static void BuildScene()
         {
-            var camera = Add<Camera>("Main Camera", null);
-            camera.gameObject.tag = "MainCamera";
-            camera.transform.position = new Vector3(0, 0, -10);
+            MainCamera();
             Object("Transition Controller").AddComponent<TransitionController>();
             Object("GameInit").AddComponent<GameInit>();
 
@@ -29,13 +24,9 @@ namespace Host
             manager.coinsLabel = Text("Coins", manager.gameObject);
 
             var module = Object("Gambling Module").AddComponent<GamblingModule>();
-            module.delegateGamblingResult = new GamblingResult();
 
             var machine = Object("Gambling Machine", null, new Vector3(0, 2, 0)).AddComponent<GamblingMachine>();
             machine.pivotOfPresent = Object("Present", machine.gameObject).transform;
-            machine.onPresentDroped = new UnityEvent();
-            machine.onPresentFlied = new UnityEvent();
-            machine.onGiftShowed = new UnityEvent();
             machine.animatorComponent = machine.gameObject.AddComponent<Animator>();
             var triggers = machine.animatorComponent.triggers;
             triggers["action"] = Clip("Machine Action", (0.1f, "OnStartShaking"), (1f, "OnShakingComplete"),
@@ -52,20 +43,14 @@ namespace Host
             animation.presentParticles = Add<ParticleSystem>("Present Particles", machine.gameObject);
             animation.coinRespawnPoint = Object("Coin Respawn Point", machine.gameObject).transform;
             animation.refundedCoinPrefab = Prefab("Refunded Coin");
-            animation.refundedCoins = new List<GameObject>();
 
             var buttons = Object("Button3D Manager").AddComponent<Button3DManager>();
-            buttons.buttons = new List<Button3D>();
-            var play = Object("Play Button").AddComponent<Button3DEmpty>();
+            var play = EndlessDebrief.Button("Play Button", null, Vector3.zero, buttons, animation.ButtonPlayPopdown);
             play.bounds = new Vector2(1.5f, 0.75f);
-            play.isActive = true;
-            play.managerName = buttons.name;
-            play.someEvent = new UnityEvent();
             animation.buttonPlayAnimation = play.gameObject.AddComponent<Animation>();
             animation.buttonPlayAnimation.AddClip(Clip("Play Popdown"), "popdown");
             animation.buttonPlayAnimation.AddClip(Clip("Play Popup Long"), "popup_long");
 
-            play.someEvent.AddListener(animation.ButtonPlayPopdown);
             play.someEvent.AddListener(animation.ButtonBackHide);
             play.someEvent.AddListener(machine.PlayAction);
             machine.onPresentDroped.AddListener(animation.ButtonPlayHide);

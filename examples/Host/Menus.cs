@@ -24,10 +24,7 @@ namespace Host
             manager.titleObject = Object("Title", manager.gameObject);
             manager.offerObject = Object("Offer", manager.gameObject, new Vector3(0, 3, 0));
             // the offer's button opens the no-ads offer popup, held closed in the scene until then
-            var camera = Add<Camera>("Main Camera", null);
-            camera.transform.position = new Vector3(0, 0, -10);
-            camera.gameObject.tag = "MainCamera";
-            Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = camera;
+            Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = MainCamera();
             var offerPopup = Object("No Ads Offer", manager.offerObject);
             offerPopup.SetActive(false);
             offerPopup.AddComponent<SpawnPrefabAsParent>().prefab = Offers.NoAdsOfferPopup();

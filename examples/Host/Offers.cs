@@ -67,10 +67,7 @@ namespace Host
 
         static void BuildScene()
         {
-            var camera = Add<Camera>("Main Camera", null);
-            camera.transform.position = new Vector3(0, 0, -10);
-            camera.gameObject.tag = "MainCamera";
-            Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = camera;
+            Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = MainCamera();
 
             // held closed in the scene; it makes the popup when the no-ads button opens it
             var offer = Object("No Ads Offer");
