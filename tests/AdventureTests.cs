@@ -30,8 +30,7 @@ namespace Tests
             Assert.Equal(MonoEnumState.Next, MonoInitializator.instance.statement);
             Assert.Equal("LEVEL 1", Label("Level Name(Clone)"));
             Assert.Equal("1", Label("Level Progression Bar(Clone)"));
-            GameObject.Find("Chicken").transform.position = new Vector3(30, 1, 0);
-            Run("wait 0.1");
+            Run("move 30 1");
             Assert.Equal(0.5f, Find<LevelProgressionBar>().progressionImage.fillAmount, 3);
 
             Run("collide Ground", "tap", "trigger Coin 1", "trigger Coin 2");

@@ -108,5 +108,19 @@ namespace Tests
             Assert.Null(GameObject.Find("Navigation Menu(Clone)"));
             Assert.NotNull(GameObject.Find("Mobile User Control"));
         }
+    
+
+        [Fact]
+        public void ChickenCarriedPastAPatternsTriggerBringsTheNextPatternAheadWithItsTakenCoinBack()
+        {
+            var first = GameObject.Find("Pattern");
+            var coin = first.GetComponentsInChildren<CollectableCoin>()[0].gameObject;
+            Run("collide Ground", "tap", "trigger Coin 1", "move 20 1");
+            Assert.Equal(30, GameObject.Find("Pattern(Clone)").transform.position.x);
+            Assert.False(coin.activeSelf);
+            Run("move 50 1");
+            Assert.Equal(60, first.transform.position.x);
+            Assert.True(coin.activeSelf);
+        }
     }
 }

@@ -33,6 +33,10 @@ namespace Tests
             var message = GameObject.Find("Jump Spam Message").GetComponent<UnityEngine.UI.Text>();
             Assert.Equal("NO NEED TO TAP SO OFTEN", message.text);
             Assert.Equal("CJK Font", message.font.name);
+
+            session = new Host.Session(dataPath, SystemLanguage.Finnish);
+            Run("wait 0.1");
+            Assert.Equal("TAP \n TO JUMP", TapAdvice.text);
         }
 
         [Fact]
@@ -53,18 +57,13 @@ namespace Tests
         }
 
         [Fact]
-        public void RoundEndLowersTheQualityOfASlowDeviceAfterGatheringItsRates()
+        public void RoundAtALowFrameRateLowersTheQualityLevelAtItsEnd()
         {
-            var quality = QualityController.instance;
-            Run("collide Ground", "tap", "wait 2");
-            Assert.True(quality._totalValues >= 7);
-
-            quality._totalFps = 400;
-            quality._totalValues = 10;
+            Run("fps 40", "collide Ground", "tap", "wait 3");
+            Assert.Equal(5, QualitySettings.GetQualityLevel());
             Run("collide Saw", "wait 1");
-            Assert.Equal(10, quality._totalValues);
             Assert.Equal(4, QualitySettings.GetQualityLevel());
-            Assert.Equal(40, quality.fpsOfLevel[5]);
+            Assert.InRange(QualityController.instance.fpsOfLevel[5], 35, 41);
         }
 
         [Fact]

@@ -50,6 +50,7 @@ namespace Host
 
             var bar = Prefab<LevelProgressionBar>("Level Progression Bar");
             bar.progressionImage = Add<Image>("Progression", bar.gameObject);
+            bar.progressionImage.type = Image.Type.Filled;
             bar.progressionValue = ArcadeLevel.Float("Level Progression", 0);
             bar.levelNumberLabel = Text("Level Number", bar.gameObject);
             progressionBarPrefab = bar.gameObject;

@@ -7,11 +7,15 @@ using UnityEngine.UI;
 
 namespace Host
 {
-    // Does the engine player's part for the stand-in: frames of 1/60 s, input, contacts and triggers
-    // with the playable character, and the host's commands, one a line.
+    // Does the engine player's and the device's part for the stand-in: frames (of 1/60 s until fps sets another
+    // rate), input, contacts and triggers with the playable character, carrying it as physics would, and the
+    // host's commands, one a line.
     public class Session
     {
-        public const float FrameLength = 1f / 60f;
+        // the speed, in units a second, at which move carries the playable character
+        const float CarryingSpeed = 10f;
+
+        float frameLength = 1f / 60f;
 
         readonly List<GameObject> contacts = new List<GameObject>();
         readonly List<GameObject> triggers = new List<GameObject>();
@@ -51,6 +55,9 @@ namespace Host
                 case "trigger": Trigger(rest); break;
                 case "collide": Collide(rest); break;
                 case "leave": Leave(rest); break;
+                case "move": Move(new Vector2(Number(words[1]), Number(words[2]))); break;
+                case "fps": frameLength = 1f / Number(words[1]); Print("frame rate " + words[1]); break;
+                case "quality": Print("quality level " + QualitySettings.GetQualityLevel()); break;
                 case "show": Show(rest); break;
                 case "objects": Objects(); break;
                 case "load": Load(rest); break;
@@ -62,6 +69,8 @@ namespace Host
 
         static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
+        static string Format(float number) => number.ToString("0.##", CultureInfo.InvariantCulture);
+
         // ongoing contacts stay (OnCollisionStay) each frame before the scripts' update, as physics would
         public void Frame()
         {
@@ -71,12 +80,12 @@ namespace Host
                 Character.SendMessage("OnCollisionStay", CollisionWith(other), SendMessageOptions.DontRequireReceiver);
                 other.SendMessage("OnCollisionStay", CollisionWith(Character), SendMessageOptions.DontRequireReceiver);
             }
-            Player.RunFrame(FrameLength);
+            Player.RunFrame(frameLength);
         }
 
         public void Wait(float seconds)
         {
-            int frames = (int)Math.Round(seconds / FrameLength);
+            int frames = (int)Math.Round(seconds / frameLength);
             for (int i = 0; i < frames; i++) Frame();
             Print("waited " + seconds.ToString(CultureInfo.InvariantCulture) + " s");
         }
@@ -172,6 +181,28 @@ namespace Host
         static Collision CollisionWith(GameObject other) =>
             new Collision(other.GetComponent<Collider>(), new ContactPoint(Character.transform.position, Vector3.up));
 
+        // frame by frame, in a straight line, with the rigidbody's velocity along the way
+        void Move(Vector2 point)
+        {
+            if (Character == null)
+            {
+                Print("no playable character");
+                return;
+            }
+            var body = Character.GetComponent<Rigidbody>();
+            var target = new Vector3(point.x, point.y, Character.transform.position.z);
+            while (Character.transform.position != target)
+            {
+                var path = target - Character.transform.position;
+                var step = path.magnitude <= CarryingSpeed * frameLength ? path : path.normalized * CarryingSpeed * frameLength;
+                body.velocity = step / frameLength;
+                Character.transform.position += step;
+                Frame();
+            }
+            body.velocity = Vector3.zero;
+            Print(Character.name + " moved to " + Format(point.x) + " " + Format(point.y));
+        }
+
         void Trigger(string name)
         {
             var other = Other(name);
@@ -217,7 +248,10 @@ namespace Host
                 Print(name + ": not active");
                 return;
             }
-            Print(name + ": active");
+            var position = target.transform.position;
+            Print(name + ": active at " + Format(position.x) + " " + Format(position.y));
+            foreach (var image in target.GetComponentsInChildren<Image>(true))
+                if (image.type == Image.Type.Filled) Print("  " + image.name + Inactive(image) + ": filled " + Format(image.fillAmount));
             foreach (var text in target.GetComponentsInChildren<Text>(true))
                 Print("  " + text.name + Inactive(text) + ": " + text.text);
             foreach (var text in target.GetComponentsInChildren<TextMesh>(true))

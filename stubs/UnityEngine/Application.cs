@@ -4,22 +4,13 @@ using System.IO;
 
 namespace UnityEngine
 {
+    // the system languages a device reports
     public enum SystemLanguage
     {
-        Belarusian,
-        Chinese,
-        English,
-        French,
-        German,
-        Japanese,
-        Korean,
-        Portuguese,
-        Russian,
-        Spanish,
-        Ukrainian,
-        ChineseSimplified,
-        ChineseTraditional,
-        Unknown,
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian,
+        Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean,
+        Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian,
+        Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Hindi, Unknown,
     }
 
     public static class Application
