@@ -122,5 +122,27 @@ namespace Tests
             Assert.Equal(60, first.transform.position.x);
             Assert.True(coin.activeSelf);
         }
+    
+
+        [Fact]
+        public void TrampolineContactScoresAJump()
+        {
+            Run("collide Ground", "tap", "leave Ground", "wait 0.5", "collide Trampoline");
+            Assert.Equal(2, Score);
+        }
+
+        [Fact]
+        public void EverydayChallengeCompletedOverRoundsShowsItsPopupAndItsCloseReachesTheNavigationMenu()
+        {
+            for (int round = 1; round <= 3; round++)
+            {
+                if (round > 1) Run("send Procedures Restart_Level", "wait 0.1");
+                Run("collide Ground", "tap", "trigger Everyday Item", "collide Saw", "wait 6");
+                Assert.Equal(round < 3, GameObject.Find("Navigation Menu(Clone)") != null);
+            }
+            Assert.NotNull(GameObject.Find("Collecting Challenge Popup(Clone)"));
+            Run("send Collecting Challenge Popup(Clone) OnCloseButton", "wait 1");
+            Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
+        }
     }
 }

@@ -138,12 +138,10 @@ namespace Tests
         }
 
         [Fact]
-        public void NoAdsOfferShowsNoConnectionAndClosesAfterItsAnimation()
+        public void NoAdsOfferShowsNoConnectionClosesAfterItsAnimationAndOpensAgain()
         {
             Run("load AdsRibbon_TEST", "key Alpha1", "wait 0.5", "touch 540 576");
             var popup = Find<NoAdsOfferPopup>();
-            bool destroyed = false;
-            popup.OnDestroy = () => destroyed = true;
             Assert.Equal("NO CONNECTION!", popup.priceLabel.text);
 
             var purchase = popup.buttonAnimation.GetComponent<ButtonAdvanced>();
@@ -157,10 +155,11 @@ namespace Tests
             Run("send No Ads Offer Popup(Clone) OnPurchaseButton");
             Assert.False(popup.spinner.activeSelf);
             Run("key Escape", "wait 0.3");
-            Assert.False(destroyed);
+            Assert.NotNull(GameObject.Find("No Ads Offer Popup(Clone)"));
             Run("wait 0.3");
-            Assert.True(destroyed);
             Assert.Null(GameObject.Find("No Ads Offer Popup(Clone)"));
+            Run("touch 540 576");
+            Assert.NotNull(GameObject.Find("No Ads Offer Popup(Clone)"));
         }
     }
 }

@@ -142,11 +142,41 @@ namespace Host
             return avatar;
         }
 
+        // three coins, a trampoline, the day's collectable item and a bomb that blasts the crate it lies in
         static GameObject MakePattern()
         {
             var pattern = Prefab<EndlessPattern>("Pattern").gameObject;
             for (int i = 1; i <= 3; i++)
                 Coin("Coin " + i, pattern, new Vector3(5 * i, 2, 0)).sleepForReinit = true;
+
+            var trampoline = Object("Trampoline", pattern, new Vector3(7, 0, 0));
+            trampoline.layer = 18;
+            trampoline.AddComponent<BoxCollider>();
+            var bounce = trampoline.AddComponent<Trampoline>();
+            bounce.verticalAcceleration = 2500;
+            bounce.angularAcceleration = -200;
+            bounce.animatorComponent = trampoline.AddComponent<Animator>();
+            bounce.animatorComponent.triggers["jump"] = new AnimationClip { name = "Trampoline Jump", length = 0.3f };
+
+            var item = Object("Everyday Item", pattern, new Vector3(12, 3, 0));
+            item.layer = 24;
+            item.AddComponent<BoxCollider>();
+            item.AddComponent<EverydayCollectableItem>();
+
+            var crate = Object("Crate", pattern, new Vector3(27, 0.5f, 0));
+            var bomb = Object("Crate Bomb", crate);
+            bomb.layer = 15;
+            bomb.AddComponent<BoxCollider>();
+            var blast = bomb.AddComponent<PhysicsBomb>();
+            blast.rigidbodies = new List<Rigidbody>();
+            foreach (var board in new[] { "Board 1", "Board 2", "Board 3" })
+            {
+                var body = Add<Rigidbody>(board, crate);
+                body.isKinematic = true;
+                blast.rigidbodies.Add(body);
+            }
+            blast.power = 300;
+            blast.angular_force = 50;
             return pattern;
         }
 
@@ -197,7 +227,10 @@ namespace Host
                 Clip("Coins For Video", (0.5f, "OnFadedIn"), (1.5f, "OnRewarded"), (2.5f, "OnFadedOut"));
             modules.coinsForVideoPopup = coinsForVideo.gameObject;
 
+            // its close button calls OnCloseButton
             modules.collectingChallengePopup = Prefab<CollectingChallengePopup>("Collecting Challenge Popup");
+            modules.collectingChallengePopup.gameObject.AddComponent<Canvas>();
+            Add<Button>("Close Button", modules.collectingChallengePopup.gameObject);
             modules.everydayReward = Prefab("Everyday Reward");
 
             var highscoreLabel = Prefab<TitleHighscoreLabel>("Title Highscore");
@@ -212,6 +245,7 @@ namespace Host
 
             modules.logoTransitionOut = Prefab<TransitionLogoOut>("Logo Transition");
             modules.logoTransitionOut.animatorComponent = modules.logoTransitionOut.gameObject.AddComponent<Animator>();
+            modules.logoTransitionOut.animatorComponent.triggers["out"] = Clip("Logo Out", (0.5f, "OnSlidedOut"));
             modules.transitionBackToArcade = Prefab<Animator>("Transition Back To Arcade").gameObject;
             modules.transitionToAdventure = Prefab<Animator>("Transition To Adventure").gameObject;
             modules.transitionBackToArcadeOut = Prefab<Animator>("Transition Back To Arcade Out").gameObject;
@@ -220,7 +254,8 @@ namespace Host
             var rarities = new[] { CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Regular, CharacterRarity.Rare, CharacterRarity.Rare, CharacterRarity.Epic };
             foreach (UniqueCharacter character in System.Enum.GetValues(typeof(UniqueCharacter)))
             {
-                // each chicken has its own model (stores) and avatar (rounds); the chick is won by following the game on Facebook
+                // each chicken has its own model (stores) and avatar (rounds); the chick is won by following the game
+                // on Facebook, the pirate by following it on Instagram
                 var model = Prefab<ChickenModel>(character + " Model");
                 model.meshRenderer = Add<MeshRenderer>("Mesh", model.gameObject);
                 model.materialDefault = new Material { name = "Default" };
@@ -232,7 +267,8 @@ namespace Host
                     characterRarity = rarities[(int)character],
                     modelPrefab = model.gameObject,
                     avatarPrefab = character == UniqueCharacter.Classic ? avatar : MakeAvatar(character + " Avatar"),
-                    isSocial = character == UniqueCharacter.Chick
+                    isSocial = character == UniqueCharacter.Chick || character == UniqueCharacter.Pirate,
+                    socialNetwork = character == UniqueCharacter.Pirate ? CharacterSocialNetwork.Instagram : CharacterSocialNetwork.Facebook
                 });
             }
             modules.characters = storage.gameObject;

@@ -23,14 +23,13 @@ namespace Host
             var manager = Object("GameModeManager").AddComponent<GameModeManager>();
             manager.titleObject = Object("Title", manager.gameObject);
             manager.offerObject = Object("Offer", manager.gameObject, new Vector3(0, 3, 0));
-            // the offer's button opens the no-ads offer popup, held closed in the scene until then
+            // the offer's button opens the no-ads offer popup
             Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = MainCamera();
-            var offerPopup = Object("No Ads Offer", manager.offerObject);
-            offerPopup.SetActive(false);
-            offerPopup.AddComponent<SpawnPrefabAsParent>().prefab = Offers.NoAdsOfferPopup();
+            var opener = Add<NoAdsOfferOpener>("No Ads Offer Opener", manager.offerObject);
+            opener.offerPrefab = Offers.NoAdsOffer();
             var offerButton = CoinsStore.SwapObjectButton("Offer Button", manager.offerObject);
             offerButton.bounds = new Vector2(1, 0.6f);
-            offerButton.someEvent.AddListener(() => offerPopup.SetActive(true));
+            offerButton.someEvent.AddListener(opener.Open);
             manager.adventureButtonObject = Object("Adventure Button", manager.gameObject);
             manager.endlessButton = Object("Endless Button", manager.gameObject);
             manager.endlessLockedButton = Object("Endless Locked Button", manager.gameObject);

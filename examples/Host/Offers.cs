@@ -14,7 +14,7 @@ namespace Host
 
         public static void Register() => Player.RegisterScene(Name, BuildScene);
 
-        static GameObject noAdsOfferPopup, rewardedVideoButton;
+        static GameObject noAdsOffer, noAdsOfferPopup, rewardedVideoButton;
         static GameEvent onRewardedVideoButton;
 
         // the no-ads offer: its price (or no connection), a purchase button with its spinner, a cancel button
@@ -35,6 +35,15 @@ namespace Host
             popup.spinner.SetActive(false);
             PressableButton("Cancel Button", popup.gameObject, "CANCEL");
             return noAdsOfferPopup = popup.gameObject;
+        }
+
+        // the offer that a NoAdsOfferOpener copies: its SpawnPrefabAsParent makes the popup
+        internal static GameObject NoAdsOffer()
+        {
+            if (noAdsOffer != null) return noAdsOffer;
+            noAdsOffer = Prefab("No Ads Offer");
+            noAdsOffer.AddComponent<SpawnPrefabAsParent>().prefab = NoAdsOfferPopup();
+            return noAdsOffer;
         }
 
         // the button that asks for a rewarded video (its event goes to the ads service) and rewards its end
@@ -69,10 +78,8 @@ namespace Host
         {
             Object(CoinsStore.ButtonManager).AddComponent<Button3DManager>().cameraForProjection = MainCamera();
 
-            // held closed in the scene; it makes the popup when the no-ads button opens it
-            var offer = Object("No Ads Offer");
-            offer.SetActive(false);
-            offer.AddComponent<SpawnPrefabAsParent>().prefab = NoAdsOfferPopup();
+            var opener = Add<NoAdsOfferOpener>("No Ads Offer Opener", null);
+            opener.offerPrefab = NoAdsOffer();
 
             var ribbon = Object("Ads Ribbon").AddComponent<AdsRibbon>();
             ribbon.objOfAdsPanel = Object("Ads Panel", ribbon.gameObject);
@@ -85,7 +92,7 @@ namespace Host
             noAds.eventOnTouch = true;
             Add<TextMesh>("Label", noAds.defaultObject).text = Add<TextMesh>("Label", noAds.pressedObject).text = "NO ADS";
             noAds.someEvent.AddListener(ribbon.OnNoAds);
-            noAds.someEvent.AddListener(() => offer.SetActive(true));
+            noAds.someEvent.AddListener(opener.Open);
             ribbon.objOfNoadsButton = noAds.gameObject;
 
             var video = UnityEngine.Object.Instantiate(RewardedVideoButton(), ribbon.transform);
