@@ -123,23 +123,36 @@ namespace Host
             avatar.actionFace.SetActive(false);
 
             avatar.parts = Add<Parts>("Parts", avatar.gameObject);
-            var rigidbodies = new List<Rigidbody>();
-            foreach (var part in new[] { "Head", "Wing L", "Wing R", "Leg L", "Leg R" })
-            {
-                var body = Add<Rigidbody>(part, avatar.parts.gameObject);
-                body.isKinematic = true;
-                rigidbodies.Add(body);
-            }
+            var rigidbodies = KinematicBodies(avatar.parts.gameObject, "Head", "Wing L", "Wing R", "Leg L", "Leg R");
             avatar.parts.parts = rigidbodies.ToArray();
             avatar.head = rigidbodies[0].transform;
             avatar.headRigidbody = rigidbodies[0];
             avatar.parts.gameObject.SetActive(false);
 
-            avatar.bomb = Add<PhysicsBomb>("Bomb", avatar.gameObject);
-            avatar.bomb.rigidbodies = rigidbodies;
-            avatar.bomb.power = 300;
-            avatar.bomb.angular_force = 50;
+            avatar.bomb = Bomb("Bomb", avatar.gameObject, rigidbodies);
             return avatar;
+        }
+
+        // pieces held still, one a child object, until a bomb blasts them apart
+        static List<Rigidbody> KinematicBodies(GameObject parent, params string[] names)
+        {
+            var rigidbodies = new List<Rigidbody>();
+            foreach (var name in names)
+            {
+                var body = Add<Rigidbody>(name, parent);
+                body.isKinematic = true;
+                rigidbodies.Add(body);
+            }
+            return rigidbodies;
+        }
+
+        static PhysicsBomb Bomb(string name, GameObject parent, List<Rigidbody> rigidbodies)
+        {
+            var bomb = Add<PhysicsBomb>(name, parent);
+            bomb.rigidbodies = rigidbodies;
+            bomb.power = 300;
+            bomb.angular_force = 50;
+            return bomb;
         }
 
         // three coins, a trampoline, the day's collectable item and a bomb that blasts the crate it lies in
@@ -164,19 +177,9 @@ namespace Host
             item.AddComponent<EverydayCollectableItem>();
 
             var crate = Object("Crate", pattern, new Vector3(27, 0.5f, 0));
-            var bomb = Object("Crate Bomb", crate);
-            bomb.layer = 15;
-            bomb.AddComponent<BoxCollider>();
-            var blast = bomb.AddComponent<PhysicsBomb>();
-            blast.rigidbodies = new List<Rigidbody>();
-            foreach (var board in new[] { "Board 1", "Board 2", "Board 3" })
-            {
-                var body = Add<Rigidbody>(board, crate);
-                body.isKinematic = true;
-                blast.rigidbodies.Add(body);
-            }
-            blast.power = 300;
-            blast.angular_force = 50;
+            var bomb = Bomb("Crate Bomb", crate, KinematicBodies(crate, "Board 1", "Board 2", "Board 3"));
+            bomb.gameObject.layer = 15;
+            bomb.gameObject.AddComponent<BoxCollider>();
             return pattern;
         }
 

@@ -191,10 +191,11 @@ namespace Host
             }
             var body = Character.GetComponent<Rigidbody>();
             var target = new Vector3(point.x, point.y, Character.transform.position.z);
+            float reach = CarryingSpeed * frameLength;
             while (Character.transform.position != target)
             {
                 var path = target - Character.transform.position;
-                var step = path.magnitude <= CarryingSpeed * frameLength ? path : path.normalized * CarryingSpeed * frameLength;
+                var step = path.magnitude <= reach ? path : path.normalized * reach;
                 body.velocity = step / frameLength;
                 Character.transform.position += step;
                 Frame();
