@@ -79,8 +79,7 @@ public class AdsRibbon : MonoBehaviour
 
     public void Hide()
     {
-        if (show_ads_coroutine != null) 
-            StopCoroutine(show_ads_coroutine);
+        StopAllCoroutines();
         objOfAdsPanel.SetActive(false);
         objOfNoadsButton.SetActive(false);
         objOfVideoButtons.SetActive(false);

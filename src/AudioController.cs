@@ -345,6 +345,7 @@ public class AudioController : MonoBehaviour
 
     public void FadeOutSound(Sound sound)
     {
+        StopSoundFading(sound);
         sound.coroutine = CoroutineFadeOutSound(sound.Source);
         StartCoroutine(sound.coroutine);
     }
@@ -551,23 +552,27 @@ public class AudioController : MonoBehaviour
 
     //TUTORIAL LEVEL OK
     public void PlayTutorialTap(){
+        uiButtonsSource.pitch = 1f;
         uiButtonsSource.clip = tutorialTapClip;
         uiButtonsSource.Play();
     }
 
     public void PlayPurchasingCharacter(){
+        uiButtonsSource.pitch = 1f;
         uiButtonsSource.clip = charactersStorePurchasingClip;
         uiButtonsSource.Play();
     }
 
     public void PlayPurchasingLevel()
     {
+        uiButtonsSource.pitch = 1f;
         uiButtonsSource.clip = purchasingLevelClip;
         uiButtonsSource.Play();
     }
 
     public void PlayNotEnoughtCoins()
     {
+        uiButtonsSource.pitch = 1f;
         uiButtonsSource.clip = notEnoughtCoinsClip;
         uiButtonsSource.Play();
     }
@@ -585,6 +590,7 @@ public class AudioController : MonoBehaviour
 
     public void PlayUISoftButtonClick()
     {
+        uiButtonsSource.pitch = 1f;
         uiButtonsSource.clip = uiSoftButtonClick;
         uiButtonsSource.Play();
     }
@@ -593,7 +599,7 @@ public class AudioController : MonoBehaviour
 
     public void PlayUIButtonClick(){
         float _variations = 0.4f;
-        uiButtonsSource.pitch = 1f + Random.Range(-_variations/2f, _variations);
+        uiButtonsSource.pitch = 1f + Random.Range(-_variations/2f, _variations/2f);
 		uiButtonsSource.clip = uiButtonsClip;
 		uiButtonsSource.Play ();
 	}

@@ -28,13 +28,14 @@ public class CameraTwoKeyAnimator : MonoBehaviour
 		float _deltaZoom = key2Zoom - key1Zoom;
 
 		float _t = 0;
-		while (_t < 1)
+		while (_t < 0.999f)
 		{
 			_t = Mathf.Lerp(_t, 1, Time.deltaTime * 4);
 
 			KeyApply(key1Position + _deltaPos*_t, key1Zoom + _deltaZoom*_t);
 			yield return null;
 		}
+		KeyApply(key2Position, key2Zoom);
 
 		yield return null;
 	}

@@ -36,7 +36,7 @@ public class DebriefingCoinsLabel : MonoBehaviour
     {
         while(value < _value)
         {
-            value += _step;
+            value = Mathf.Min(value + _step, _value);
             coinsLabel.text = value.ToString();
             AudioController.instance.PlayRewardCoinsIncrease();
 

@@ -38,6 +38,7 @@ public class GamblingAnimation : MonoBehaviour
     {
         GameObject spawedCoin =  Instantiate(refundedCoinPrefab, 
         coinRespawnPoint.position, Quaternion.identity);
+        refundedCoins.Add(spawedCoin);
     }
 
     public void CleanAllCoins()

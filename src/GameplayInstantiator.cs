@@ -68,8 +68,8 @@ public class GameplayInstantiator : MonoBehaviour
             switch (MonoInitializator.instance.statement)
             {
                 case MonoEnumState.First:
-                    OnEachTitle();
                     OnFirstLoad();
+                    OnEachTitle();
                     break;
 
                 case MonoEnumState.NextAsNew:

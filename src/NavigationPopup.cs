@@ -102,10 +102,13 @@ public class NavigationPopup :
 
     public void Levels()
     {
-        Time.timeScale = 1f;
-        LoadStoreUsingGameModeMessage();
-        PlayButtonSound();
-        Debug.Log("levels");
+        if (isActive)
+        {
+            Time.timeScale = 1f;
+            LoadStoreUsingGameModeMessage();
+            PlayButtonSound();
+            Debug.Log("levels");
+        }
     }
 
     void LoadStoreUsingGameModeMessage()

@@ -47,7 +47,7 @@ public class PlayableCharacter : AbstractPlayableCharacter
 
   public override AbstractAvatar GetAvatar()
   {
-    return defaultAvatar;
+    return _abstractAvatar;
   }
 
 	public override void ParkourFullTwist()

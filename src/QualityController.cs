@@ -164,6 +164,10 @@ public class QualityController : MonoBehaviour {
 
 		_isGatheringEnabled = true;
 		
+		_totalFps = 0.0f;
+		
+		_totalValues = 0;
+		
 		_frameCount = 0;
 		
 		_dt = 0.0f;

@@ -118,7 +118,6 @@ public class RateUsCanvasPopup : MonoBehaviour, IDestroyingDelegate
 
 		StartCoroutine(Coroutine_ShowObjects());
 		StartCoroutine(Coroutine_ShowStars());
-		OnCloseButton();
 	}
 
 	void PlayTransitionInSound()

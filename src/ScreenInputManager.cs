@@ -41,6 +41,7 @@ public class ScreenInputManager : MonoBehaviour
             if (touch_hit)
             {
                 startPosition = position;
+                endPosition = position;
             }
 
             // Processing leaving

@@ -114,6 +114,8 @@ public class SlidingStore : MonoBehaviour
                 this.items[i].SelectPrefab();
             }
         }
+
+        this.ChangeCameraPivotTarget();
     }
 
     /// <summary>
@@ -134,7 +136,7 @@ public class SlidingStore : MonoBehaviour
             float itemOffset = this.items[i].offset;
 
             this.items[i].SetPosition(new Vector3(currentPositionX + this.ItemsDistance + distanceBetweetItems + itemOffset, currentPositionY, currentPositionZ)); 
-            distanceBetweetItems = this.items[i].GetPosition().x;
+            distanceBetweetItems = this.items[i].GetPosition().x - currentPositionX;
 
             this.items[i].SetPositionTarget(this.items[i].GetPosition());
             this.items[i].SetMovingSnapDistance(this.movingSnapDistance);

@@ -87,13 +87,16 @@ public class TextBasedOnRegion : MonoBehaviour
                     item.text = item.text.Replace(newlineCode, "\n");
                     textmesh.text = item.text;
 
-                    if (mirrirByHorizontal)
+                    if (item.size > 0)
                     {
-                        transform.localScale = new Vector3(-item.size, item.size, item.size);
-                    }
-                    else
-                    {
-                        transform.localScale = new Vector3(item.size, item.size, item.size);
+                        if (mirrirByHorizontal)
+                        {
+                            transform.localScale = new Vector3(-item.size, item.size, item.size);
+                        }
+                        else
+                        {
+                            transform.localScale = new Vector3(item.size, item.size, item.size);
+                        }
                     }
 
                     if (item.font != null)

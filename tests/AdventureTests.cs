@@ -37,7 +37,7 @@ namespace Tests
             Assert.Equal(0, GameplayData.instance.GetScore());
             Assert.Equal(1, PassableParametersObject.instance.CoinsLeft);
 
-            Run("trigger Finish", "wait 3");
+            Run("trigger Finish", "move 90 1", "wait 3");
             Assert.Equal("Debrief_Passable_Fullscreen", Scene);
             Assert.Equal(PassableLevelResult.Regular, PassableDebriefingMessage.instance.coinsResult);
             Assert.Equal(2, StarsShown);

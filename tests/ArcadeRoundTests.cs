@@ -24,6 +24,9 @@ namespace Tests
             Run("collide Saw", "wait 6");
             Assert.False(GameplayData.instance.isHeroAlive);
             Assert.Equal("2", EndlessLevelSerializableData.Load(LevelSummaryMessage.instance.summary.filename).highscore);
+            Assert.NotNull(GameObject.Find("Rate App(Clone)"));
+            Assert.Null(GameObject.Find("Navigation Menu(Clone)"));
+            Run("send Rate App(Clone) OnCloseButton");
             Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
             Run("tap");
             Assert.Equal(2, Score);
@@ -84,6 +87,10 @@ namespace Tests
 
             Run("leave Ground", "tap", "collide Ground", "wait 0.2");
             Assert.Equal(3, Score);
+
+            Object.Destroy(AudioController.instance.gameObject);
+            Run("wait 0.5", "tap");
+            Assert.Equal(4, Score);
         }
     
 
@@ -99,7 +106,7 @@ namespace Tests
         [Fact]
         public void EscapeClosesTheNavigationMenuAfterItsAnimation()
         {
-            Run("collide Ground", "tap", "collide Saw", "wait 6");
+            Run("collide Ground", "tap", "collide Saw", "wait 6", "send Rate App(Clone) OnCloseButton", "wait 0.1");
             Assert.NotNull(GameObject.Find("Navigation Menu(Clone)"));
             Assert.Null(GameObject.Find("Mobile User Control"));
             Run("key Escape");
@@ -138,6 +145,7 @@ namespace Tests
             {
                 if (round > 1) Run("send Procedures Restart_Level", "wait 0.1");
                 Run("collide Ground", "tap", "trigger Everyday Item", "collide Saw", "wait 6");
+                if (round == 1) Run("send Rate App(Clone) OnCloseButton");
                 Assert.Equal(round < 3, GameObject.Find("Navigation Menu(Clone)") != null);
             }
             Assert.NotNull(GameObject.Find("Collecting Challenge Popup(Clone)"));

@@ -40,6 +40,14 @@ namespace Tests
             Assert.Equal(3, Store.GetCurrentIndex());
             Assert.Equal(Kit(3).transform.position, Store.cameraPivot.position);
             Assert.Equal(Find<CoinsStoreChickenTarget>().targets[3].position, Find<CoinsStoreChicken>().transform.position);
+
+            // started again on another kit, the store's camera goes to it
+            Store.GoToIndex(1);
+            Store.gameObject.SetActive(false);
+            Store.gameObject.SetActive(true);
+            Run("wait 2");
+            Assert.Equal(1, Store.GetCurrentIndex());
+            Assert.Equal(Kit(1).transform.position, Store.cameraPivot.position);
         }
 
         [Fact]
@@ -106,7 +114,9 @@ namespace Tests
             Listen(input.OnSwipeEvent, "swipe");
 
             Run("tap", "swipe left", "swipe right", "swipe up", "swipe down");
-            Assert.Equal("touch left swipe right swipe up down ", heard);
+            Finger(ButtonX, 1800, TouchPhase.Began);
+            Finger(ButtonX, 1800, TouchPhase.Ended);
+            Assert.Equal("touch left swipe right swipe up down touch ", heard);
         }
 
         [Fact]

@@ -60,6 +60,18 @@ namespace Tests
                 Assert.InRange(source.pitch, 0.8f, 1.1f);
             }
             Assert.True(picked.Count > 1);
+
+            // an asset loaded with the ranges set in the inspector keeps them
+            var tuned = ScriptableObject.CreateInstance<AudioEventExtended>();
+            tuned.clip = clips[0];
+            random.volume = tuned.volume = new RangedFloat { minValue = 0.2f, maxValue = 0.3f };
+            random.pitch = tuned.pitch = new RangedFloat { minValue = 2f, maxValue = 2.5f };
+            foreach (AudioEvent loaded in new AudioEvent[] { Object.Instantiate(tuned), Object.Instantiate(random) })
+            {
+                loaded.Play(source);
+                Assert.InRange(source.volume, 0.2f, 0.3f);
+                Assert.InRange(source.pitch, 2f, 2.5f);
+            }
         }
 
         [Fact]

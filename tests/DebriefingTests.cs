@@ -16,7 +16,7 @@ namespace Tests
         {
             Run("collide Ground");
             for (int i = 0; i < jumps; i++) Run("tap", "wait 0.3");
-            Run("collide Saw", "wait 6");
+            Run("collide Saw", "wait 6", "send Rate App(Clone) OnCloseButton");
         }
 
         [Fact]

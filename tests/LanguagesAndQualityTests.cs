@@ -37,6 +37,14 @@ namespace Tests
             session = new Host.Session(dataPath, SystemLanguage.Finnish);
             Run("wait 0.1");
             Assert.Equal("TAP \n TO JUMP", TapAdvice.text);
+
+            // a 3D label's text whose size is left at zero keeps the label's scale
+            var label = new GameObject("Label").AddComponent<TextBasedOnRegion>();
+            label.textmesh = label.gameObject.AddComponent<TextMesh>();
+            label.localizedText = new[] { new LocalizedText(RegionLanguage.English, 0) { text = "BEST" } };
+            Run("wait 0.1");
+            Assert.Equal("BEST", label.textmesh.text);
+            Assert.Equal(Vector3.one, label.transform.localScale);
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace Tests
 
         static ItemRepresentation[] Items => Object.FindObjectsOfType<ItemRepresentation>().OrderBy(i => i.label.text).ToArray();
 
-        void LoseArcadeRound() => Run("collide Ground", "tap", "collide Saw", "wait 6");
+        void LoseArcadeRound() => Run("collide Ground", "tap", "collide Saw", "wait 6", "send Rate App(Clone) OnCloseButton");
 
         [Fact]
         public void GameModeMenuUnlocksEndlessOnceWhenEnoughLevelsAreFinished()

@@ -42,13 +42,12 @@ namespace Host
             AddInstantiator();
         }
 
-        // what every level holds: the start of the program, the modules, the chicken on the ground, the camera, a saw
+        // what every level holds: the start of the program, the chicken on the ground, the camera, a saw
         internal static void BuildRound()
         {
             if (instantiatorPrefab == null) MakeAssets();
 
             Object("MonoInitializator").AddComponent<MonoInitializator>();
-            UnityEngine.Object.Instantiate(modulesPrefab).name = "Modules";
 
             var chicken = UnityEngine.Object.Instantiate(characterPrefab, new Vector3(0, 1, 0), Quaternion.identity);
             chicken.name = "Chicken";

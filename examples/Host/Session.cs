@@ -17,8 +17,8 @@ namespace Host
 
         float frameLength = 1f / 60f;
 
-        readonly List<GameObject> contacts = new List<GameObject>();
-        readonly List<GameObject> triggers = new List<GameObject>();
+        readonly HashSet<GameObject> contacts = new HashSet<GameObject>();
+        readonly HashSet<GameObject> triggers = new HashSet<GameObject>();
 
         // registers the scenes, starts in the arcade level and runs its first frame
         public Session(string dataPath, SystemLanguage language = SystemLanguage.English)
@@ -74,7 +74,7 @@ namespace Host
         // ongoing contacts stay (OnCollisionStay) each frame before the scripts' update, as physics would
         public void Frame()
         {
-            contacts.RemoveAll(o => o == null || Character == null);
+            contacts.RemoveWhere(o => o == null || Character == null);
             foreach (var other in contacts.ToArray())
             {
                 Character.SendMessage("OnCollisionStay", CollisionWith(other), SendMessageOptions.DontRequireReceiver);
@@ -189,19 +189,25 @@ namespace Host
                 Print("no playable character");
                 return;
             }
-            var body = Character.GetComponent<Rigidbody>();
-            var target = new Vector3(point.x, point.y, Character.transform.position.z);
+            var character = Character;
+            var body = character.GetComponent<Rigidbody>();
+            var target = new Vector3(point.x, point.y, character.transform.position.z);
             float reach = CarryingSpeed * frameLength;
-            while (Character.transform.position != target)
+            while (character != null && character.transform.position != target)
             {
-                var path = target - Character.transform.position;
+                var path = target - character.transform.position;
                 var step = path.magnitude <= reach ? path : path.normalized * reach;
                 body.velocity = step / frameLength;
-                Character.transform.position += step;
+                character.transform.position += step;
                 Frame();
             }
+            if (character == null)
+            {
+                Print("no playable character");
+                return;
+            }
             body.velocity = Vector3.zero;
-            Print(Character.name + " moved to " + Format(point.x) + " " + Format(point.y));
+            Print(character.name + " moved to " + Format(point.x) + " " + Format(point.y));
         }
 
         void Trigger(string name)

@@ -99,10 +99,8 @@ namespace CylaLin
         public void OnPlayerJump()
         {
             GameplayData.instance.DecreaseAmountOfTaps();
-            if (!AudioController.instance)
-                return;
-
-            AudioController.instance.PlayJump();
+            if (AudioController.instance)
+                AudioController.instance.PlayJump();
 
             if (gamemode == GameMode.Endless)
             {

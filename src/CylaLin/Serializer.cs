@@ -12,8 +12,14 @@ namespace CylaLin
             BinaryFormatter formatter = new BinaryFormatter();
             FileStream saveFile = File.Open(filePath, FileMode.Create);
 
-            formatter.Serialize(saveFile, dataToSave);
-            saveFile.Close();
+            try
+            {
+                formatter.Serialize(saveFile, dataToSave);
+            }
+            finally
+            {
+                saveFile.Close();
+            }
         }
 
         public static T Deserialize<T>(string filePath)

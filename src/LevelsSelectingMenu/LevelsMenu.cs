@@ -610,7 +610,7 @@ namespace LevelsSelectingMenu
 
 		private Vector2 GetPagePosition()
 		{
-			float _value = - (pagesSpacing * indexOfCurrentPage);
+			float _value = - (pagesSpacing / screenAspect * indexOfCurrentPage);
 
 			return new Vector2 (_value, 27);
 		}

@@ -14,6 +14,9 @@ namespace CylaLin.Audio
 
         private void OnEnable()
         {
+            if (volume.maxValue > 0 || pitch.maxValue > 0)
+                return;
+
             volume = new RangedFloat();
             volume.minValue = 0.8f;
             volume.maxValue = 1f;
